@@ -10,6 +10,8 @@ namespace Examples {
 			Array.Copy(args, 1, inputs, 0, inputs.Length);
 			switch(part) {
 				case "delphi": return DelphiExample.Run(inputs);
+				case "navbar": return NavBarExample.Run(inputs);
+				case "bars": return BarsExample.Run(inputs);
 				default:
 					Console.Error.WriteLine("usage: Examples.exe <part> [inputs]");
 					return 2;
