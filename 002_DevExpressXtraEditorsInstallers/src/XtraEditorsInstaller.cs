@@ -165,13 +165,17 @@ namespace DevExpress.XtraEditors.Installers {
 		protected virtual void Uninstall(VisualStudioConfiguration configuration, IDictionary stateSaver) { }
 		protected virtual void Rollback(VisualStudioConfiguration configuration, IDictionary stateSaver) { }
 		/// <summary>
-		/// Output appears only when the "LogtoConsole" parameter is true. Every exception is
+		/// Output (console and setup log) appears only when the "LogtoConsole" parameter is true. Every exception is
 		/// swallowed so logging can never break a setup step.
 		/// </summary>
 		protected void LogMessage(string message) {
 			try {
-				if(Context != null && Context.IsParameterTrue("LogtoConsole"))
-					Context.LogMessage(string.Format("{0}\t{1}\t{2}", DateTime.Now.ToString("yyyy.MM.dd HH.mm.ss"), GetType().Name, message));
+				if(Context != null && Context.IsParameterTrue("LogtoConsole")) {
+					string line = string.Format("{0}\t{1}\t{2}", DateTime.Now.ToString("yyyy.MM.dd HH.mm.ss"), GetType().Name, message);
+					Context.LogMessage(line);
+					GetLogWriter().WriteLine(line);
+					logWriter.Flush();
+				}
 			} catch { }
 		}
 		protected void LogException(Exception e) {

@@ -1,0 +1,9 @@
+using System;
+using DevExpress.XtraEditors;
+
+namespace [!output SAFE_NAMESPACE_NAME] {
+	public class [!output SAFE_ITEM_NAME] : XtraUserControl {
+		public [!output SAFE_ITEM_NAME]() {
+		}
+	}
+}
