@@ -1,0 +1,6 @@
+Imports DevExpress.XtraReports.UI
+
+Public Class [!output SAFE_ITEM_NAME]
+	Inherits XtraReport
+
+End Class
