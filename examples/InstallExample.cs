@@ -13,21 +13,21 @@ namespace Examples {
 	//   install [/u | /rollback] /LogtoConsole=true /SetupFolder=<dir> [/NoVS=true] <assembly>
 	// Everything lives under <dir>: a scratch registry (MONO_REGISTRY_PATH=<dir>/registry,
 	// HOME=<dir>/home, so the process relaunches itself) holding the keys an installed Visual
-	// Studio 7.1 (left out with /NoVS=true), the BDS 3.0 IDE and a .NET SDK would have; the SDK's
-	// BIN/gacutil.exe runs the real gacutil on the GAC <dir>/gac.
-	public static class InstallExample {
+	// Studio 7.1 (its DTE ProgID left out with /NoVS=true), the BDS 3.0 IDE and a .NET SDK would
+	// have; the SDK's BIN/gacutil.exe runs the real gacutil on the GAC <dir>/gac.
+	static class InstallExample {
 		static readonly string[] projects = {
 			"{FAE04EC0-301F-11d3-BF4B-00C04F79EFBC}", @"VC#\CSharpProject",
 			"{F184B08F-C81C-45f6-A57F-5ABD9991F28F}", @"Vb7\VBProject",
 			"{E6FDF86B-F3D1-11D4-8576-0002A516ECE8}", @"VJ#\VJSharpProject",
 			"{8BC9CEB8-8B4A-11D0-8D11-00A0C91BC942}", @"Vc7\VCProject" };
 
-		public static int Run(string[] args) {
+		internal static int Run(string[] args) {
 			InstallContext context = new InstallContext();
 			string assemblyPath = null;
 			foreach(string arg in args) {
 				string[] pair = arg.Substring(1).Split(new char[] { '=' }, 2);
-				if(arg.StartsWith("/"))
+				if(arg.StartsWith("/") && !File.Exists(arg))
 					context.Parameters[pair[0]] = pair.Length > 1 ? pair[1] : "true";
 				else
 					assemblyPath = Path.GetFullPath(arg);
@@ -91,15 +91,16 @@ namespace Examples {
 			return process.ExitCode;
 		}
 		static void SetUpMachine(string setup, bool withVisualStudio) {
-			if(withVisualStudio) {
+			if(withVisualStudio)
 				Registry.ClassesRoot.CreateSubKey("VisualStudio.DTE.7.1").Close();
-				for(int i = 0; i < projects.Length; i += 2) {
-					RegistryKey key = Registry.LocalMachine.CreateSubKey(@"Software\Microsoft\VisualStudio\7.1\Projects\" + projects[i]);
-					key.SetValue("ItemTemplatesDir", setup + @"\vs\" + projects[i + 1] + "Items");
-					key.SetValue("ProjectTemplatesDir", setup + @"\vs\" + projects[i + 1] + "s");
-					key.Close();
-					Directory.CreateDirectory(Path.Combine(setup, "vs", projects[i + 1].Replace('\\', '/') + "Items"));
-				}
+			else
+				Registry.ClassesRoot.DeleteSubKey("VisualStudio.DTE.7.1", false);
+			for(int i = 0; i < projects.Length; i += 2) {
+				RegistryKey key = Registry.LocalMachine.CreateSubKey(@"Software\Microsoft\VisualStudio\7.1\Projects\" + projects[i]);
+				key.SetValue("ItemTemplatesDir", setup + @"\vs\" + projects[i + 1] + "Items");
+				key.SetValue("ProjectTemplatesDir", setup + @"\vs\" + projects[i + 1] + "s");
+				key.Close();
+				Directory.CreateDirectory(Path.Combine(setup, "vs", projects[i + 1].Replace('\\', '/') + "Items"));
 			}
 			Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Developer Express Inc.NET.v3").SetValue("RootDir", setup + @"\product");
 			Registry.LocalMachine.CreateSubKey(@"Software\Microsoft\.NETFramework").SetValue("sdkInstallRootv1.1", setup + @"\sdk\");
