@@ -26,10 +26,10 @@ namespace Examples {
 			InstallContext context = new InstallContext();
 			string assemblyPath = null;
 			foreach(string arg in args) {
-				string[] pair = arg.Substring(1).Split(new char[] { '=' }, 2);
+				string[] pair = arg.TrimStart('/').Split(new char[] { '=' }, 2);
 				if(arg.StartsWith("/") && !File.Exists(arg))
 					context.Parameters[pair[0]] = pair.Length > 1 ? pair[1] : "true";
-				else
+				else if(arg.Length > 0)
 					assemblyPath = Path.GetFullPath(arg);
 			}
 			if(assemblyPath == null || string.IsNullOrEmpty(context.Parameters["SetupFolder"])) {
