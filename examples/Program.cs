@@ -12,6 +12,7 @@ namespace Examples {
 				case "delphi": return DelphiExample.Run(inputs);
 				case "navbar": return NavBarExample.Run(inputs);
 				case "bars": return BarsExample.Run(inputs);
+				case "install": return InstallExample.Run(inputs);
 				default:
 					Console.Error.WriteLine("usage: Examples.exe <part> [inputs]");
 					return 2;
