@@ -131,8 +131,7 @@ namespace Examples {
 			grid.MainView = view;
 			foreach(string name in new string[] { "A", "B", "C", "D" }) view.Columns.AddField(name);
 			GridBand b1 = view.Bands.Add(new GridBand() { Caption = "First" }), b2 = view.Bands.Add(new GridBand() { Caption = "Second" });
-			b1.Columns.AddRange(new GridColumn[] { view.Columns["A"], view.Columns["B"] });
-			b2.Columns.AddRange(new GridColumn[] { view.Columns["C"], view.Columns["D"] });
+			foreach(string name in new string[] { "A", "B", "C", "D" }) (name == "A" || name == "B" ? b1 : b2).Columns.Add(view.Columns[name]);
 			PropertyDescriptorCollection props = TypeDescriptor.GetConverter(b1).GetProperties(new Context(b1), b1);
 			foreach(PropertyDescriptor pd in props) {
 				Console.Write("band property {0}", pd.Name);

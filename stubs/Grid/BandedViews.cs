@@ -15,10 +15,11 @@ namespace DevExpress.XtraGrid.Views.BandedGrid {
 	[TypeConverter(typeof(GridBandConverter))]
 	public class GridBand : Component {
 		readonly OptionsBand optionsBand = new OptionsBand();
-		readonly List<GridColumn> columns = new List<GridColumn>();
+		readonly GridBandColumnCollection columns;
 		string caption = string.Empty, headerStyleName = string.Empty;
 		BandedGridView view;
 		public GridBand() {
+			columns = new GridBandColumnCollection(this);
 			optionsBand.Changed += delegate { Changed(); };
 		}
 		[DefaultValue("")]
@@ -30,7 +31,7 @@ namespace DevExpress.XtraGrid.Views.BandedGrid {
 		public string HeaderStyleName { get { return headerStyleName; } set { headerStyleName = value; Changed(); } }
 		public OptionsBand OptionsBand { get { return optionsBand; } }
 		[Browsable(false)]
-		public List<GridColumn> Columns { get { return columns; } }
+		public GridBandColumnCollection Columns { get { return columns; } }
 		[Browsable(false)]
 		public BandedGridView View { get { return view; } }
 		internal void SetView(BandedGridView view) { this.view = view; }
@@ -51,9 +52,16 @@ namespace DevExpress.XtraGrid.Views.BandedGrid {
 			OptionsBand.AssignInternal(band.OptionsBand);
 			Changed();
 		}
-		void Changed() {
+		internal void Changed() {
 			if(View != null) View.LayoutChanged();
 		}
+	}
+
+	public class GridBandColumnCollection : System.Collections.ObjectModel.Collection<GridColumn> {
+		readonly GridBand band;
+		public GridBandColumnCollection(GridBand band) { this.band = band; }
+		protected override void InsertItem(int index, GridColumn item) { base.InsertItem(index, item); band.Changed(); }
+		protected override void RemoveItem(int index) { base.RemoveItem(index); band.Changed(); }
 	}
 
 	public class GridBandCollection : CollectionBase {
