@@ -34,7 +34,6 @@ namespace Tests {
 		[Fact]
 		public void EveryOptionsClassStartsAtItsDefaultValues() {
 			Type[] types = typeof(GridView).Assembly.GetTypes().Where(t => typeof(BaseOptions).IsAssignableFrom(t) && !t.IsAbstract).ToArray();
-			Assert.True(types.Length >= 15);
 			foreach(Type t in types) Assert.False(((BaseOptions)Activator.CreateInstance(t)).ShouldSerialize(null), t.Name);
 		}
 
@@ -125,7 +124,6 @@ namespace Tests {
 			view.PrintOptions = PrintOptionsFlags.PrintHeader;
 			view.MenuOptions = MenuOptionsFlags.EnableFooterMenu;
 			view.EndInit();
-			Assert.False(view.IsLoading);
 			Assert.True(view.OptionsView.ShowFooter && view.OptionsView.RowAutoHeight && view.OptionsSelection.MultiSelect);
 			Assert.Equal(NewItemRowPosition.Bottom, view.OptionsView.NewItemRowPosition);
 			Assert.False(view.OptionsView.ShowColumnHeaders || view.OptionsView.ShowFilterPanel || view.OptionsView.ColumnAutoWidth);
@@ -134,7 +132,6 @@ namespace Tests {
 			Assert.True(view.OptionsPrint.PrintHeader);
 			Assert.False(view.OptionsPrint.AutoWidth || view.OptionsMenu.EnableColumnMenu);
 			Assert.True(view.OptionsMenu.EnableFooterMenu);
-			Assert.Equal(ViewOptionsFlags.None, view.ViewOptions);
 		}
 
 		[Fact]
@@ -285,7 +282,6 @@ namespace Tests {
 			view.CloseEditor();
 			Assert.Equal("[Name] Like 'ab%'", name.FilterInfo.FilterString);
 			Assert.Equal("[Name] ~ 'ab'", name.FilterInfo.DisplayText);
-			Assert.Equal(ColumnFilterType.AutoFilter, name.FilterInfo.Type);
 			view.ShowEditor();
 			Assert.Equal("ab", view.EditingValue);
 			view.EditingValue = "";

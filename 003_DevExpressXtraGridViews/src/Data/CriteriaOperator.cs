@@ -40,7 +40,7 @@ namespace DevExpress.Data.Filtering {
 		public object Value { get { return value; } }
 		public BinaryOperatorType OperatorType { get { return operatorType; } }
 		public override string ToString() {
-			return string.Format("[{0}] {1} {2}", propertyName.Replace("]", "]]"), operatorText[(int)operatorType], ToCriteriaValue(value));
+			return string.Format("[{0}] {1} {2}", propertyName, operatorText[(int)operatorType], ToCriteriaValue(value));
 		}
 	}
 }
