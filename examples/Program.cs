@@ -13,6 +13,7 @@ namespace Examples {
 				case "navbar": return NavBarExample.Run(inputs);
 				case "bars": return BarsExample.Run(inputs);
 				case "install": return InstallExample.Run(inputs);
+				case "grid": return GridExample.Run(inputs);
 				default:
 					Console.Error.WriteLine("usage: Examples.exe <part> [inputs]");
 					return 2;
