@@ -278,9 +278,9 @@ namespace DevExpress.XtraScheduler.Outlook {
 				DeleteAppointmentCompletely(apts[i]);
 		}
 		/// <summary>
-		/// A changed occurrence is deleted twice: the first Delete turns it back into a plain
-		/// occurrence and the second removes that occurrence from the series, so the item is not
-		/// left as a regular occurrence.
+		/// A changed occurrence is deleted twice: the first Delete turns it into a deleted
+		/// occurrence and the second drops that exception, so the series has its plain
+		/// occurrence again, as for a deleted occurrence deleted once.
 		/// </summary>
 		void DeleteAppointmentCompletely(Appointment apt) {
 			if (apt.Type == AppointmentType.ChangedOccurrence)
