@@ -14,6 +14,7 @@ namespace Examples {
 				case "bars": return BarsExample.Run(inputs);
 				case "install": return InstallExample.Run(inputs);
 				case "grid": return GridExample.Run(inputs);
+				case "scheduler": return SchedulerExample.Run(inputs);
 				default:
 					Console.Error.WriteLine("usage: Examples.exe <part> [inputs]");
 					return 2;
