@@ -302,12 +302,12 @@ namespace DevExpress.XtraScheduler.Outlook {
 					} else {
 						olPattern.RecurrenceType = Microsoft.Office.Interop.Outlook.OlRecurrenceType.olRecursWeekly;
 						olPattern.Interval = 0;
-						olPattern.DayOfWeekMask = recurrence.WeekDays;
+						olPattern.DayOfWeekMask = (Microsoft.Office.Interop.Outlook.OlDaysOfWeek)recurrence.WeekDays;
 					}
 					break;
 				case RecurrenceType.Weekly:
 					olPattern.RecurrenceType = Microsoft.Office.Interop.Outlook.OlRecurrenceType.olRecursWeekly;
-					olPattern.DayOfWeekMask = recurrence.WeekDays;
+					olPattern.DayOfWeekMask = (Microsoft.Office.Interop.Outlook.OlDaysOfWeek)recurrence.WeekDays;
 					olPattern.Interval = recurrence.Periodicity;
 					break;
 				case RecurrenceType.Monthly:
@@ -318,7 +318,7 @@ namespace DevExpress.XtraScheduler.Outlook {
 					} else {
 						olPattern.RecurrenceType = Microsoft.Office.Interop.Outlook.OlRecurrenceType.olRecursMonthNth;
 						olPattern.Interval = recurrence.Periodicity;
-						olPattern.DayOfWeekMask = recurrence.WeekDays;
+						olPattern.DayOfWeekMask = (Microsoft.Office.Interop.Outlook.OlDaysOfWeek)recurrence.WeekDays;
 						// The WeekOfMonth value is passed as Outlook's Nth-instance number.
 						olPattern.Instance = (int)recurrence.WeekOfMonth;
 					}
@@ -333,7 +333,7 @@ namespace DevExpress.XtraScheduler.Outlook {
 					} else {
 						olPattern.RecurrenceType = Microsoft.Office.Interop.Outlook.OlRecurrenceType.olRecursYearNth;
 						olPattern.MonthOfYear = recurrence.Month;
-						olPattern.DayOfWeekMask = recurrence.WeekDays;
+						olPattern.DayOfWeekMask = (Microsoft.Office.Interop.Outlook.OlDaysOfWeek)recurrence.WeekDays;
 						olPattern.Instance = (int)recurrence.WeekOfMonth;
 					}
 					break;
