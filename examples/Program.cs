@@ -10,6 +10,7 @@ namespace Examples {
 			Array.Copy(args, 1, inputs, 0, inputs.Length);
 			switch(part) {
 				case "scheduler": return SchedulerExample.Run(inputs);
+				case "outlook": return OutlookExample.Run(inputs);
 				default:
 					Console.Error.WriteLine("usage: Examples.exe <part> [inputs]");
 					return 2;
