@@ -116,7 +116,7 @@ namespace Microsoft.Office.Interop.Outlook {
 		EndKind endKind = EndKind.None;
 		int occurrences;
 		DateTime patternEndDate;
-		DateTime startTime, endTime;
+		DateTime startTime;
 		int duration, interval = 1;
 		readonly Exceptions exceptions;
 		internal RecurrencePattern(AppointmentItem item) {
@@ -129,9 +129,8 @@ namespace Microsoft.Office.Interop.Outlook {
 			DayOfMonth = start.Day;
 			MonthOfYear = start.Month;
 			Instance = Math.Min((start.Day + 6) / 7, 5);
-			startTime = start;
-			endTime = item.End;
 			duration = (int)(item.End - start).TotalMinutes;
+			StartTime = start;
 		}
 		public OlRecurrenceType RecurrenceType { get; set; }
 		public int Interval { get { return interval; } set { interval = value; } }
@@ -140,15 +139,15 @@ namespace Microsoft.Office.Interop.Outlook {
 		public int MonthOfYear { get; set; }
 		public int Instance { get; set; }
 		public DateTime PatternStartDate { get; set; }
+		// The pattern's times are times of day, on the calendar's first day.
 		public DateTime StartTime {
 			get { return startTime; }
-			set { startTime = value; endTime = value.AddMinutes(duration); }
+			set { startTime = new DateTime(value.TimeOfDay.Ticks); }
 		}
 		// Setting the end time keeps the whole days the occurrence spans and changes its time of day.
 		public DateTime EndTime {
-			get { return endTime; }
+			get { return new DateTime(startTime.AddMinutes(duration).TimeOfDay.Ticks); }
 			set {
-				endTime = value;
 				int minutes = (int)(value.TimeOfDay - startTime.TimeOfDay).TotalMinutes;
 				if (minutes < 0)
 					minutes += 1440;
@@ -157,7 +156,7 @@ namespace Microsoft.Office.Interop.Outlook {
 		}
 		public int Duration {
 			get { return duration; }
-			set { duration = value; endTime = startTime.AddMinutes(value); }
+			set { duration = value; }
 		}
 		public bool NoEndDate {
 			get { return endKind == EndKind.None; }
