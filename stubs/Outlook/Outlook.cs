@@ -79,7 +79,6 @@ namespace Microsoft.Office.Interop.Outlook {
 		// An occurrence carries its series' EntryID.
 		public string EntryID { get { return series != null ? series.EntryID : entryId; } }
 		public bool IsRecurring { get { return series != null || pattern != null; } }
-		internal bool IsOccurrence { get { return series != null; } }
 		internal DateTime OriginalDate { get { return originalDate; } }
 
 		public RecurrencePattern GetRecurrencePattern() {
