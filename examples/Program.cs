@@ -15,6 +15,7 @@ namespace Examples {
 				case "install": return InstallExample.Run(inputs);
 				case "grid": return GridExample.Run(inputs);
 				case "scheduler": return SchedulerExample.Run(inputs);
+				case "outlook": return OutlookExample.Run(inputs);
 				default:
 					Console.Error.WriteLine("usage: Examples.exe <part> [inputs]");
 					return 2;
