@@ -16,7 +16,12 @@ namespace DevExpress.Utils {
 
 	[TypeConverter(typeof(ExpandableObjectConverter))]
 	public class TextOptions {
-		public HorzAlignment HAlignment { get; set; }
+		HorzAlignment hAlignment;
+		public event System.EventHandler Changed;
+		public HorzAlignment HAlignment {
+			get { return hAlignment; }
+			set { hAlignment = value; if(Changed != null) Changed(this, System.EventArgs.Empty); }
+		}
 	}
 
 	[TypeConverter(typeof(ExpandableObjectConverter))]

@@ -26,7 +26,18 @@ namespace DevExpress.XtraEditors {
 			}
 		}
 		protected virtual void OnEditValueChanged() {
+			RaiseEditValueChanged();
+		}
+		protected void RaiseEditValueChanged() {
 			if(EditValueChanged != null) EditValueChanged(this, EventArgs.Empty);
+		}
+		// Called when a setting of Properties changes, so the editor can show it.
+		protected internal virtual void OnPropertiesChanged() { }
+		// Checks the value before the editor is left; false keeps the focus in it.
+		public virtual bool DoValidate() { return true; }
+		protected override void OnValidating(System.ComponentModel.CancelEventArgs e) {
+			base.OnValidating(e);
+			if(!e.Cancel && !DoValidate()) e.Cancel = true;
 		}
 	}
 }
