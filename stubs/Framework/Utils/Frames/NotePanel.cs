@@ -9,7 +9,7 @@ namespace DevExpress.Utils.Frames {
 	public class NotePanel : Control {
 		BorderStyles borderStyle;
 		public NotePanel() { SetStyle(ControlStyles.ResizeRedraw | ControlStyles.SupportsTransparentBackColor, true); BackColor = SystemColors.Info; }
-		public new BorderStyles BorderStyle { get { return borderStyle; } set { borderStyle = value; Invalidate(); } }
+		public BorderStyles BorderStyle { get { return borderStyle; } set { borderStyle = value; Invalidate(); } }
 		protected override void OnTextChanged(System.EventArgs e) { base.OnTextChanged(e); Invalidate(); }
 		protected override void OnPaint(PaintEventArgs e) {
 			base.OnPaint(e);

@@ -23,7 +23,7 @@ namespace DevExpress.XtraEditors.Mask {
 					case MaskType.Numeric: m = new NumericMaskManager(em); break;
 					case MaskType.DateTime: m = new DateTimeMaskManager(em); break;
 					case MaskType.Simple: m = new SimpleMaskManager(em); break;
-					default: m = new RegExMaskManager(em, mask.MaskType == MaskType.Regular, mask.AutoComplete == AutoCompleteType.Optimistic); break;
+					default: m = new RegExMaskManager(em, mask.MaskType == MaskType.Regular, mask.AutoComplete); break;
 				}
 				cache[key] = m;
 			}
@@ -70,10 +70,11 @@ namespace DevExpress.XtraEditors.Mask {
 	// the expression's language through a deterministic automaton.
 	public class RegExMaskManager : MaskManager {
 		readonly State start;
-		readonly bool optimistic;
+		readonly bool optimistic, complete;
 
-		public RegExMaskManager(string mask, bool regular, bool optimistic) {
-			this.optimistic = optimistic;
+		public RegExMaskManager(string mask, bool regular, AutoCompleteType autoComplete) {
+			this.optimistic = autoComplete == AutoCompleteType.Optimistic;
+			this.complete = autoComplete != AutoCompleteType.None;
 			this.start = new RegExp(Translate(mask, regular), RegExpSyntaxOptions.Intersection).ToAutomaton().Initial;
 		}
 
@@ -173,9 +174,9 @@ namespace DevExpress.XtraEditors.Mask {
 		}
 		public override bool Insert(ref string text, ref int caret, int selLength, char c) {
 			if(base.Insert(ref text, ref caret, selLength, c)) return true;
-			// With Optimistic auto-complete a char that fits after the literals that must come
-			// next is taken with them.
-			if(!optimistic || caret + selLength != text.Length) return false;
+			// Unless auto-complete is off, a char that fits after the literals that must come next
+			// is taken with them (Optimistic puts them in before it is typed).
+			if(!complete || caret + selLength != text.Length) return false;
 			string head = text.Substring(0, caret);
 			State s = Walk(head);
 			if(s == null) return false;
