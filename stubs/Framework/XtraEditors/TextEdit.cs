@@ -106,6 +106,8 @@ namespace DevExpress.XtraEditors {
 			if(m.Insert(ref text, ref caret, box.SelectionLength, e.KeyChar)) SetBoxText(text, caret);
 		}
 		void OnBoxKeyDown(object sender, KeyEventArgs e) {
+			OnKeyDown(e);
+			if(e.Handled) return;
 			if(e.KeyCode == Keys.Enter && Properties.ValidateOnEnterKey) {
 				if(DoValidate()) FlushPending();
 				return;
@@ -169,6 +171,27 @@ namespace DevExpress.XtraEditors {
 			OnClickButton(button);
 		}
 		protected virtual void OnClickButton(EditorButton button) { }
+
+		ToolStripDropDown dropDown;
+		// Shows the content in a drop-down under the editor; closed runs when it closes.
+		protected void ShowDropDown(Control content, EventHandler closed) {
+			CloseDropDown();
+			ToolStripDropDown d = new ToolStripDropDown();
+			ToolStripControlHost host = new ToolStripControlHost(content);
+			host.AutoSize = false;
+			host.Size = content.Size;
+			d.Items.Add(host);
+			d.Closed += delegate {
+				if(dropDown != d) return;
+				dropDown = null;
+				if(closed != null) closed(this, EventArgs.Empty);
+			};
+			dropDown = d;
+			d.Show(this, new Point(0, Height));
+		}
+		protected void CloseDropDown() { if(dropDown != null) dropDown.Close(); }
+		[Browsable(false)]
+		public bool IsPopupOpen { get { return dropDown != null; } }
 	}
 
 	public class ComboBoxEdit : ButtonEdit {

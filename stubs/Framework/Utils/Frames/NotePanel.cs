@@ -22,11 +22,15 @@ namespace DevExpress.Utils.Frames {
 
 	public class ApplicationCaption : Control {
 		public ApplicationCaption() { SetStyle(ControlStyles.ResizeRedraw, true); }
+		Image image;
 		public Font Font2 { get; set; }
+		// An image drawn at the right end of the band.
+		public Image Image { get { return image; } set { image = value; Invalidate(); } }
 		protected override void OnPaintBackground(PaintEventArgs e) {
 			if(ClientRectangle.Width <= 0 || ClientRectangle.Height <= 0) return;
 			using(LinearGradientBrush b = new LinearGradientBrush(ClientRectangle, SystemColors.ActiveCaption, SystemColors.InactiveCaption, 0f))
 				e.Graphics.FillRectangle(b, ClientRectangle);
+			if(image != null) e.Graphics.DrawImage(image, Width - image.Width - 12, (Height - image.Height) / 2);
 		}
 	}
 }

@@ -10,7 +10,17 @@ namespace DevExpress.XtraEditors.Controls {
 		public void BeginUpdate() { updateCount++; }
 		public void EndUpdate() { if(--updateCount <= 0) { updateCount = 0; OnChanged(); } }
 		void OnChanged() { if(updateCount == 0 && CollectionChanged != null) CollectionChanged(this, EventArgs.Empty); }
-		protected override void InsertItem(int index, object item) { base.InsertItem(index, item); OnChanged(); }
+		// In a most-recently-used list a new item goes first and an equal one is dropped.
+		internal bool MostRecentFirst;
+		protected override void InsertItem(int index, object item) {
+			if(MostRecentFirst) {
+				int old = IndexOf(item);
+				if(old >= 0) base.RemoveItem(old);
+				index = 0;
+			}
+			base.InsertItem(index, item);
+			OnChanged();
+		}
 		protected override void SetItem(int index, object item) { base.SetItem(index, item); OnChanged(); }
 		protected override void RemoveItem(int index) { base.RemoveItem(index); OnChanged(); }
 		protected override void ClearItems() { base.ClearItems(); OnChanged(); }

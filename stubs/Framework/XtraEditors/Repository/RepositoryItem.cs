@@ -27,7 +27,4 @@ namespace DevExpress.XtraEditors.Repository {
 			if(ownerEdit != null && !IsLoading) ownerEdit.OnPropertiesChanged();
 		}
 	}
-	public class RepositoryItemCheckEdit : RepositoryItem { }
-	public class RepositoryItemDateEdit : RepositoryItem { }
-	public class RepositoryItemLookUpEdit : RepositoryItem { }
 }
