@@ -175,9 +175,10 @@ namespace EditorsProperties {
         }
 
         /// <summary>
-        /// Each data source that cannot be found turns off binding for the whole form, not just for
-        /// the editors that use it. If Cars.xml is missing, dv1 stays null, and if nwind.mdb is
-        /// missing, dv2 and dv3 stay null.
+        /// Each data source that cannot be found turns off the binding check box for every editor,
+        /// not just for the editors that use it; the start-up bindings still go to the views that
+        /// were loaded. If Cars.xml is missing, dv1 stays null, and if nwind.mdb is missing, dv2
+        /// and dv3 stay null, and editors of a null view stay unbound.
         /// </summary>
         void InitData() {
             System.Data.DataSet DS;
@@ -393,9 +394,9 @@ namespace EditorsProperties {
             if (edit == null) return;
             if (index == -1) return;
             if (binding) {
-                // A binding is added only once. A second "bind" request keeps the first saved
-                // default instead of overwriting it with a bound value.
-                if (edit.DataBindings["EditValue"] == null) {
+                // A binding is added only once and only to a loaded view. A second "bind" request
+                // keeps the first saved default instead of overwriting it with a bound value.
+                if (edit.DataBindings["EditValue"] == null && dv != null) {
                     this.defaultValues.SetValue(edit.EditValue, index);
                     edit.DataBindings.Add("EditValue", dv, this.bindingField[index]);
                     InitDataNavigator(true, dv);
