@@ -104,6 +104,10 @@ namespace Tests {
 			Assert.Equal("123-45-6789", ssn.Text);
 			Type(ssn, "\b\b");
 			Assert.False(ssn.DoValidate());
+			Enter(E("textEdit9"));
+			Assert.Equal("", ssn.EditValue);
+			Assert.Equal("", ssn.Text);
+			Enter(ssn);
 			TextEdit time = E("textEdit1");
 			Type(time, "1:00:00a");
 			Assert.Equal("1:00:00am", time.Text);

@@ -33,11 +33,7 @@ namespace DevExpress.XtraEditors {
 		}
 		// Called when a setting of Properties changes, so the editor can show it.
 		protected internal virtual void OnPropertiesChanged() { }
-		// Checks the value before the editor is left; false keeps the focus in it.
+		// Whether the editor's current text is a value it accepts.
 		public virtual bool DoValidate() { return true; }
-		protected override void OnValidating(System.ComponentModel.CancelEventArgs e) {
-			base.OnValidating(e);
-			if(!e.Cancel && !DoValidate()) e.Cancel = true;
-		}
 	}
 }

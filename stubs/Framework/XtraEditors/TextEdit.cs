@@ -14,6 +14,7 @@ namespace DevExpress.XtraEditors {
 		readonly TextBox box;
 		readonly Timer bufferTimer = new Timer();
 		bool updating, typing, focused, pending;
+		object enterValue;
 
 		public TextEdit() {
 			box = CreateMaskBox();
@@ -21,8 +22,8 @@ namespace DevExpress.XtraEditors {
 			box.KeyPress += OnBoxKeyPress;
 			box.KeyDown += OnBoxKeyDown;
 			box.TextChanged += OnBoxTextChanged;
-			box.Enter += delegate { focused = true; RefreshText(); };
-			box.Leave += delegate { focused = false; FlushPending(); RefreshText(); };
+			box.Enter += delegate { focused = true; enterValue = EditValue; RefreshText(); };
+			box.Leave += delegate { focused = false; LeaveEditor(); };
 			Controls.Add(box);
 			bufferTimer.Interval = 500;
 			bufferTimer.Tick += delegate { FlushPending(); };
@@ -76,6 +77,17 @@ namespace DevExpress.XtraEditors {
 			if(!pending) return;
 			pending = false;
 			RaiseEditValueChanged();
+		}
+		// A value the mask refuses is dropped on leaving: the editor gets back the value it had
+		// when it was entered.
+		void LeaveEditor() {
+			if(DoValidate()) FlushPending();
+			else {
+				pending = false;
+				bufferTimer.Stop();
+				EditValue = enterValue;
+			}
+			RefreshText();
 		}
 		// Sets the value the user typed, keeping the text as typed.
 		protected void SetValueFromText(object value) {

@@ -221,6 +221,8 @@ namespace DevExpress.XtraEditors.Mask {
 		public override bool Insert(ref string text, ref int caret, int selLength, char c) {
 			MaskedTextProvider p = Load(text);
 			if(selLength > 0) p.RemoveAt(caret, Math.Min(p.Length - 1, caret + selLength - 1));
+			// A caret past the blanks (a click beyond the text) types into the first blank.
+			caret = Math.Min(caret, p.LastAssignedPosition + 1);
 			int pos;
 			MaskedTextResultHint hint;
 			if(caret >= p.Length || !p.Replace(c, caret, out pos, out hint)) return false;
