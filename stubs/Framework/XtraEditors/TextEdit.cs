@@ -162,11 +162,16 @@ namespace DevExpress.XtraEditors {
 			foreach(EditorButton eb in Properties.Buttons) {
 				if(!eb.Visible) continue;
 				Button b = new Button();
-				b.Text = eb.FaceText;
+				string face = eb.FaceText;
 				b.Image = eb.Image;
 				b.Enabled = eb.Enabled;
 				b.Tag = eb;
-				b.Width = Math.Max(18, TextRenderer.MeasureText(b.Text, Font).Width + 6);
+				b.Width = Math.Max(20, TextRenderer.MeasureText(face, Font).Width + 8);
+				// The face text is drawn here: a short button leaves no room for the button's own.
+				b.Paint += delegate(object sender, PaintEventArgs e) {
+					Control c = (Control)sender;
+					TextRenderer.DrawText(e.Graphics, face, c.Font, c.ClientRectangle, c.Enabled ? SystemColors.ControlText : SystemColors.GrayText, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+				};
 				b.Height = Height;
 				b.Left = x;
 				x += b.Width;
