@@ -11,7 +11,6 @@ namespace DevExpress.LookAndFeel {
 		public event EventHandler StyleChanged;
 		public LookAndFeelStyle Style { get { return style; } set { style = value; if(StyleChanged != null) StyleChanged(this, EventArgs.Empty); } }
 		public bool UseWindowsXPTheme { get; set; }
-		public string SkinName { get; set; }
 	}
 
 	public class DefaultLookAndFeel : Component {

@@ -17,8 +17,6 @@ namespace DevExpress.XtraEditors.Controls {
 		public EditorButton(ButtonPredefines kind) { Kind = kind; }
 		public EditorButton(ButtonPredefines kind, string caption) : this(kind) { this.caption = caption; }
 		public ButtonPredefines Kind { get; set; }
-		public bool IsLeft { get; set; }
-		public object Tag { get; set; }
 		public Image Image { get; set; }
 		public string Caption { get { return caption; } set { caption = value; Changed(); } }
 		public bool Enabled { get { return enabled; } set { enabled = value; Changed(); } }

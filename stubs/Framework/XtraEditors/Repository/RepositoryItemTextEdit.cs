@@ -14,7 +14,6 @@ namespace DevExpress.XtraEditors.Repository {
 		public FormatInfo DisplayFormat { get { return displayFormat; } }
 		public EditValueChangedFiringMode EditValueChangedFiringMode { get; set; }
 		public bool ValidateOnEnterKey { get; set; }
-		public int MaxLength { get; set; }
 	}
 
 	public class RepositoryItemButtonEdit : RepositoryItemTextEdit {
