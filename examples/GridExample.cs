@@ -102,7 +102,7 @@ namespace Examples {
 			if(column.ColumnEdit is RepositoryItemCheckEdit) value = bool.Parse(args[1]);
 			if(column.ColumnEdit is RepositoryItemDateEdit) value = DateTime.Parse(args[1], System.Globalization.CultureInfo.InvariantCulture);
 			decimal number;
-			if(column.ColumnEdit == null && decimal.TryParse(args[1], System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out number)) value = number;
+			if(column.ColumnEdit == null && decimal.TryParse((string)value, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out number)) value = number;
 			// Typed as a user would: focus the auto-filter row's cell, edit, close the editor.
 			view.OptionsView.ShowAutoFilterRow = true;
 			view.FocusedRowHandle = GridControl.AutoFilterRowHandle;
