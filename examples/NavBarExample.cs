@@ -22,7 +22,7 @@ namespace Examples {
 			navBar.Size = new Size(200, 240);
 			navBar.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
 			navBar.PaintStyleName = viewName;
-			NavBarGroup reports = navBar.Groups.Add("XtraReports");
+			NavBarGroup reports = navBar.Groups.Add("Reports");
 			reports.ItemLinks.Add(new NavBarItem("Simple Report"));
 			reports.ItemLinks.Add(new NavBarItem("Master-Detail"));
 			navBar.Groups.Add("Web demo").ItemLinks.Add(new NavBarItem("Web Northwind Traders"));

@@ -23,7 +23,7 @@ namespace Tests {
 			NavBarControl navBar = new NavBarControl();
 			navBar.Size = new Size(200, 200);
 			navBar.PaintStyleName = "MyView1";
-			NavBarGroup group = navBar.Groups.Add("XtraReports");
+			NavBarGroup group = navBar.Groups.Add("Reports");
 			group.ItemLinks.Add(new NavBarItem("Master-Detail"));
 			Assert.IsType<MyView1>(navBar.View);
 			Point header = navBar.ViewInfo.HeaderBounds[group].Location + new Size(0, 1);
