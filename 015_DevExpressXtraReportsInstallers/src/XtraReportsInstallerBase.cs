@@ -10,7 +10,7 @@ namespace DevExpress.XtraReports.Installers {
 	public class XtraReportsInstallerBase : VisualStudioFeatureInstaller {
 		protected override string LogFileName { get { return "XtraReportsSetup.log"; } }
 		protected void StartProcess(string fileName, string arguments, bool wait) {
-			LogMessage("StartProcess: " + fileName + arguments);
+			LogMessage("StartProcess: " + fileName + " " + arguments);
 			ProcessStartInfo info = new ProcessStartInfo(fileName, arguments);
 			info.UseShellExecute = false;
 			Process process = Process.Start(info);
