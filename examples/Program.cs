@@ -9,6 +9,7 @@ namespace Examples {
 			string[] inputs = new string[Math.Max(0, args.Length - 1)];
 			Array.Copy(args, 1, inputs, 0, inputs.Length);
 			switch(part) {
+				case "printing": return PrintingExample.Run(inputs);
 				default:
 					Console.Error.WriteLine("usage: Examples.exe <part> [inputs]");
 					return 2;
