@@ -1,0 +1,3 @@
+// MasterDetail/PreviewControl.cs imports this namespace but uses none of its types.
+namespace DevExpress.XtraReports.Wizards {
+}
