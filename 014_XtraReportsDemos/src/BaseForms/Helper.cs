@@ -10,7 +10,7 @@ namespace XtraReportsDemos {
 			return new Bitmap(typeof(Helper).Assembly.GetManifestResourceStream("XtraReportsDemos." + name));
 		}
 		public static string DataFile(string name) {
-			return FilesHelper.FindingFileName(System.IO.Path.GetDirectoryName(typeof(Helper).Assembly.Location), @"Data\" + name);
+			return FilesHelper.FindingFileName(System.AppDomain.CurrentDomain.BaseDirectory, @"Data\" + name);
 		}
 		// A report label at (x, y), bound to dataMember when one is given.
 		public static XRLabel Label(int x, int y, int width, string text, string dataMember = null, string format = null) {
