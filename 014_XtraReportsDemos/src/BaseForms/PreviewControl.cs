@@ -26,7 +26,7 @@ namespace XtraReportsDemos {
 			pnlSettings.Height = 36;
 			cmbExport.Size = cmbEdit.Size = new Size(76, 20);
 			cmbExport.Properties.Items.AddRange(formats);
-			cmbExport.SelectedIndexChanged += new EventHandler(cmbExport_SelectedIndexChanged);
+			cmbExport.EditValueChanged += new EventHandler(cmbExport_EditValueChanged);
 			Label label = new Label();
 			label.Text = "Export to:";
 			label.SetBounds(4, 10, 80, 16);
@@ -45,7 +45,7 @@ namespace XtraReportsDemos {
 			report.CreateDocument();
 			printControl.PrintingSystem = report.PrintingSystem;
 		}
-		void cmbExport_SelectedIndexChanged(object sender, EventArgs e) {
+		void cmbExport_EditValueChanged(object sender, EventArgs e) {
 			int index = cmbExport.SelectedIndex;
 			if(index < 0 || report == null) return;
 			using(SaveFileDialog dialog = new SaveFileDialog()) {
@@ -55,7 +55,7 @@ namespace XtraReportsDemos {
 					else report.ExportToText(dialog.FileName);
 				}
 			}
-			cmbExport.SelectedIndex = -1;
+			cmbExport.EditValue = null;
 		}
 	}
 }

@@ -26,7 +26,14 @@ namespace DevExpress.XtraEditors {
 			}
 		}
 		protected virtual void OnEditValueChanged() {
+			RaiseEditValueChanged();
+		}
+		protected void RaiseEditValueChanged() {
 			if(EditValueChanged != null) EditValueChanged(this, EventArgs.Empty);
 		}
+		// Called when a setting of Properties changes, so the editor can show it.
+		protected internal virtual void OnPropertiesChanged() { }
+		// Whether the editor's current text is a value it accepts.
+		public virtual bool DoValidate() { return true; }
 	}
 }
