@@ -25,11 +25,13 @@ namespace XtraReportsDemos {
 			pnlSettings.Dock = DockStyle.Top;
 			pnlSettings.Height = 36;
 			cmbExport.Size = cmbEdit.Size = new Size(76, 20);
+			cmbEdit.Location = new Point(516, 8);
+			cmbExport.Location = new Point(596, 8);
 			cmbExport.Properties.Items.AddRange(formats);
 			cmbExport.EditValueChanged += new EventHandler(cmbExport_EditValueChanged);
 			Label label = new Label();
-			label.Text = "Export to:";
-			label.SetBounds(4, 10, 80, 16);
+			label.Text = "Export the report with the right-hand box:";
+			label.SetBounds(4, 10, 300, 16);
 			pnlSettings.Controls.AddRange(new Control[] { label, cmbEdit, cmbExport });
 			printControl.Dock = DockStyle.Fill;
 			Controls.Add(printControl);
