@@ -6,7 +6,6 @@ namespace DevExpress.XtraReports.UI {
 	public class XRControlCollection : List<XRControl> { }
 	public abstract class Band {
 		readonly XRControlCollection controls = new XRControlCollection();
-		public string Name { get; set; }
 		public int Height { get; set; }
 		public XRControlCollection Controls { get { return controls; } }
 	}
@@ -14,9 +13,7 @@ namespace DevExpress.XtraReports.UI {
 		internal T Get<T>() where T : Band { return (T)Find(b => b is T); }
 	}
 	public class ReportHeaderBand : Band { }
-	public class PageHeaderBand : Band { }
 	public class DetailBand : Band { }
-	public class ReportFooterBand : Band { }
 	public class GroupField {
 		public GroupField(string fieldName) { FieldName = fieldName; }
 		public string FieldName { get; set; }

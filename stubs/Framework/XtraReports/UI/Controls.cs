@@ -33,20 +33,16 @@ namespace DevExpress.XtraReports.UI {
 		public XRBinding this[string propertyName] {
 			get { return Find(b => b.PropertyName == propertyName); }
 		}
-		public void Add(string propertyName, object dataSource, string dataMember) {
-			Add(propertyName, dataSource, dataMember, null);
-		}
 		public void Add(string propertyName, object dataSource, string dataMember, string formatString) {
 			Add(new XRBinding(propertyName, dataSource, dataMember, formatString));
 		}
 	}
 
-	public enum SummaryFunc { Sum, Count, Avg, Min, Max }
-	public enum SummaryRunning { None, Group, Report }
+	public enum SummaryFunc { Sum }
+	public enum SummaryRunning { None, Group }
 	public class XRSummary {
 		public SummaryFunc Func { get; set; }
 		public SummaryRunning Running { get; set; }
-		public string FormatString { get; set; }
 	}
 
 	public class XRControl {
@@ -55,7 +51,6 @@ namespace DevExpress.XtraReports.UI {
 			ForeColor = Color.Black;
 			TextAlignment = StringAlignment.Near;
 		}
-		public string Name { get; set; }
 		public Point Location { get; set; }
 		public Size Size { get; set; }
 		public string Text { get; set; }
@@ -64,7 +59,6 @@ namespace DevExpress.XtraReports.UI {
 		public Color BackColor { get; set; }
 		public BorderSide Borders { get; set; }
 		public StringAlignment TextAlignment { get; set; }
-		public string StyleName { get; set; }
 		public string EvenStyleName { get; set; }
 		public string OddStyleName { get; set; }
 		public XRBindingCollection DataBindings { get { return dataBindings; } }

@@ -1,6 +1,6 @@
 // Stand-in for the reporting engine: a report over a DataSet (or DataTable) laid out band by band
 // into the printing engine's pages: headers, groups, detail rows with even/odd styles, nested
-// detail reports over relations, and summaries.
+// detail reports over relations, and sums.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -16,13 +16,10 @@ namespace DevExpress.XtraReports.UI {
 		readonly XRControlStyleSheet styleSheet = new XRControlStyleSheet();
 		readonly PrintingSystem ps = new PrintingSystem();
 		readonly Dictionary<string, DataRow> current = new Dictionary<string, DataRow>(StringComparer.OrdinalIgnoreCase);
+		readonly Font font = new Font("Tahoma", 9);
 		float y;
-		public XtraReport() {
-			Font = new Font("Tahoma", 9);
-		}
 		public object DataSource { get; set; }
 		public string DataMember { get; set; }
-		public Font Font { get; set; }
 		public BandCollection Bands { get { return bands; } }
 		public XRControlStyleSheet StyleSheet { get { return styleSheet; } }
 		public PrintingSystem PrintingSystem { get { return ps; } }
@@ -38,12 +35,6 @@ namespace DevExpress.XtraReports.UI {
 			ps.Begin();
 			current.Clear();
 			y = 0;
-			PageHeaderBand pageHeader = bands.Get<PageHeaderBand>();
-			if(pageHeader != null) {
-				ps.Graph.Modifier = BrickModifier.FixedHeadBand2;
-				PrintBand(pageHeader, -1, null);
-				y = 0;
-			}
 			ps.Graph.Modifier = BrickModifier.HeadBand;
 			PrintLevel(bands, DataMember, Rows(DataSource, DataMember));
 			ps.End();
@@ -100,7 +91,6 @@ namespace DevExpress.XtraReports.UI {
 				}
 			}
 			if(groupKey != null) PrintBand(set.Get<GroupFooterBand>(), -1, group);
-			PrintBand(set.Get<ReportFooterBand>(), -1, rows);
 		}
 
 		// Draws a band at the current position; rowIndex picks the even/odd style of detail rows,
@@ -109,12 +99,12 @@ namespace DevExpress.XtraReports.UI {
 			if(band == null) return;
 			float height = band.Height;
 			foreach(XRControl c in band.Controls) {
-				XRControlStyle style = styleSheet[rowIndex < 0 ? null : rowIndex % 2 == 0 ? c.EvenStyleName : c.OddStyleName] ?? styleSheet[c.StyleName];
+				XRControlStyle style = styleSheet[rowIndex < 0 ? null : rowIndex % 2 == 0 ? c.EvenStyleName : c.OddStyleName];
 				object value;
 				string text = GetText(c, summaryRows, out value);
 				BrickGraphics g = ps.Graph;
 				g.BackColor = style != null && !style.BackColor.IsEmpty ? style.BackColor : c.BackColor.IsEmpty ? Color.Transparent : c.BackColor;
-				g.Font = (style != null ? style.Font : null) ?? c.Font ?? Font;
+				g.Font = (style != null ? style.Font : null) ?? c.Font ?? font;
 				g.StringFormat = new BrickStringFormat(c.TextAlignment, StringAlignment.Center);
 				Color fore = style != null && !style.ForeColor.IsEmpty ? style.ForeColor : c.ForeColor;
 				RectangleF r = new RectangleF(c.Location.X, y + c.Location.Y, c.Size.Width, c.Size.Height);
@@ -134,14 +124,8 @@ namespace DevExpress.XtraReports.UI {
 			XRSummary summary = c is XRLabel ? ((XRLabel)c).Summary : null;
 			if(summary != null && summary.Running != SummaryRunning.None && summaryRows != null) {
 				List<double> values = summaryRows.Where(r => r != null && r[column] != DBNull.Value).Select(r => Convert.ToDouble(r[column])).ToList();
-				switch(summary.Func) {
-					case SummaryFunc.Count: value = values.Count; break;
-					case SummaryFunc.Avg: value = values.Count == 0 ? 0 : values.Average(); break;
-					case SummaryFunc.Min: value = values.Count == 0 ? 0 : values.Min(); break;
-					case SummaryFunc.Max: value = values.Count == 0 ? 0 : values.Max(); break;
-					default: value = values.Sum(); break;
-				}
-				return string.Format(summary.FormatString ?? binding.FormatString ?? "{0}", value);
+				value = values.Sum();
+				return string.Format(binding.FormatString ?? "{0}", value);
 			}
 			DataRow row;
 			if(!current.TryGetValue(path, out row) || row == null || !row.Table.Columns.Contains(column)) return c.Text;
