@@ -120,6 +120,17 @@ namespace Tests {
 		}
 
 		[Fact]
+		public void WebModuleWritesNorthwindTradersPage() {
+			using(MainForm form = Open()) {
+				Field<NavBarControl>(form, "navBar").Groups[1].ItemLinks[0].PerformClick();
+				Application.DoEvents();
+				string html = File.ReadAllText(((WebControl)form.CurrentModule).PagePath);
+				Assert.Contains("Invoice for order 10250", html);
+				Assert.Contains("Order total: $1552.60", html);
+			}
+		}
+
+		[Fact]
 		public void ExportWritesReportText() {
 			using(MainForm form = Open()) {
 				PreviewControl module = Click(form, "Northwind Traders");
