@@ -26,8 +26,12 @@ namespace DevExpress.XtraPrinting {
 		public Color BackColor { get; set; }
 		public BrickStringFormat StringFormat { get; set; }
 		public BrickModifier Modifier { get; set; }
+		// Bricks drawn while this is set form one block starting there.
+		internal float? BlockTop;
 		public Brick DrawBrick(Brick brick, RectangleF rect) {
-			Bands[(int)Modifier].Add(brick, rect);
+			CompositeBrick band = Bands[(int)Modifier];
+			band.Add(brick, rect);
+			band.Blocks[band.Blocks.Count - 1] = BlockTop ?? rect.Y;
 			return brick;
 		}
 		T Styled<T>(T brick, Color foreColor, BorderSide sides) where T : Brick {

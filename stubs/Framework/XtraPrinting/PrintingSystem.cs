@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
+using System.Linq;
 using System.Text;
 using DevExpress.XtraPrinting.Preview;
 
@@ -53,22 +54,25 @@ namespace DevExpress.XtraPrinting {
 			float detailHead = bands[(int)BrickModifier.DetailHeadBand].Height;
 			float footer = bands[(int)BrickModifier.Footer].Height;
 			CompositeBrick rows = bands[(int)BrickModifier.HeadBand];
-			int[] order = new int[rows.Bricks.Count];
-			for(int i = 0; i < order.Length; i++) order[i] = i;
-			float[] keys = new float[order.Length];
-			for(int i = 0; i < order.Length; i++) keys[i] = rows.Rects[i].Y + i * 1e-6f;
-			Array.Sort(keys, order);
+			Dictionary<float, float> blockBottom = new Dictionary<float, float>();
+			for(int i = 0; i < rows.Bricks.Count; i++) {
+				float b;
+				blockBottom.TryGetValue(rows.Blocks[i], out b);
+				blockBottom[rows.Blocks[i]] = Math.Max(b, rows.Rects[i].Bottom);
+			}
+			List<int> order = Enumerable.Range(0, rows.Bricks.Count).OrderBy(i => rows.Blocks[i]).ToList();
 
 			float top = 0, offset = 0, bottom = 0;
 			Page page = NewPage(out top);
 			bottom = top;
-			for(int k = 0; k < order.Length; k++) {
+			for(int k = 0; k < order.Count; k++) {
 				RectangleF r = rows.Rects[order[k]];
-				if(k == 0) offset = r.Y;
-				if(r.Bottom - offset + top > clientHeight - detailHead && r.Y > offset) {
+				float block = rows.Blocks[order[k]];
+				if(k == 0) offset = block;
+				if(blockBottom[block] - offset + top > clientHeight - detailHead && block > offset) {
 					Place(page, bands[(int)BrickModifier.DetailHeadBand], bottom);
 					page = NewPage(out top);
-					offset = r.Y;
+					offset = block;
 					bottom = top;
 				}
 				r.Offset(0, top - offset);

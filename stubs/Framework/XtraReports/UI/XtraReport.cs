@@ -98,6 +98,7 @@ namespace DevExpress.XtraReports.UI {
 		void PrintBand(Band band, int rowIndex, IList<DataRow> summaryRows) {
 			if(band == null) return;
 			float height = band.Height;
+			ps.Graph.BlockTop = y;
 			foreach(XRControl c in band.Controls) {
 				XRControlStyle style = styleSheet[rowIndex < 0 ? null : rowIndex % 2 == 0 ? c.EvenStyleName : c.OddStyleName];
 				object value;
@@ -111,6 +112,7 @@ namespace DevExpress.XtraReports.UI {
 				g.DrawString(text, fore, r, c.Borders).Value = value;
 				height = Math.Max(height, c.Location.Y + c.Size.Height);
 			}
+			ps.Graph.BlockTop = null;
 			y += height;
 		}
 
