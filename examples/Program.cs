@@ -16,6 +16,7 @@ namespace Examples {
 				case "grid": return GridExample.Run(inputs);
 				case "scheduler": return SchedulerExample.Run(inputs);
 				case "outlook": return OutlookExample.Run(inputs);
+				case "printing": return PrintingExample.Run(inputs);
 				default:
 					Console.Error.WriteLine("usage: Examples.exe <part> [inputs]");
 					return 2;
