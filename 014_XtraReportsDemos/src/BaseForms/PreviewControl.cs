@@ -26,7 +26,7 @@ namespace XtraReportsDemos {
 			pnlSettings.Height = 36;
 			cmbExport.Size = cmbEdit.Size = new Size(76, 20);
 			cmbExport.Properties.Items.AddRange(formats);
-			cmbExport.SelectedIndexChanged += new EventHandler(cmbExport_SelectedIndexChanged);
+			cmbExport.EditValueChanged += new EventHandler(cmbExport_SelectedIndexChanged);
 			Label label = new Label();
 			label.Text = "Export to:";
 			label.SetBounds(4, 10, 80, 16);

@@ -15,7 +15,7 @@ namespace DevExpress.XtraReports.UI {
 	}
 	public class ReportHeaderBand : Band { }
 	public class PageHeaderBand : Band { }
-	public class DetailBand : Band { }
+	public partial class DetailBand : Band { }
 	public class ReportFooterBand : Band { }
 	public class GroupField {
 		public GroupField(string fieldName) { FieldName = fieldName; }

@@ -49,7 +49,7 @@ namespace DevExpress.XtraReports.UI {
 		public string FormatString { get; set; }
 	}
 
-	public class XRControl {
+	public partial class XRControl {
 		readonly XRBindingCollection dataBindings = new XRBindingCollection();
 		public XRControl() {
 			ForeColor = Color.Black;

@@ -11,7 +11,7 @@ using DevExpress.XtraPrinting;
 using DevExpress.XtraPrinting.Drawing;
 
 namespace DevExpress.XtraReports.UI {
-	public class XtraReport : Component {
+	public partial class XtraReport : Component {
 		readonly BandCollection bands = new BandCollection();
 		readonly XRControlStyleSheet styleSheet = new XRControlStyleSheet();
 		readonly PrintingSystem ps = new PrintingSystem();
@@ -107,8 +107,9 @@ namespace DevExpress.XtraReports.UI {
 		// summaryRows are the rows its summaries run over.
 		void PrintBand(Band band, int rowIndex, IList<DataRow> summaryRows) {
 			if(band == null) return;
+			BeginBand(band, rowIndex);
 			float height = band.Height;
-			foreach(XRControl c in band.Controls) {
+			foreach(XRControl c in Arrange(band.Controls)) {
 				XRControlStyle style = styleSheet[rowIndex < 0 ? null : rowIndex % 2 == 0 ? c.EvenStyleName : c.OddStyleName] ?? styleSheet[c.StyleName];
 				object value;
 				string text = GetText(c, summaryRows, out value);
@@ -118,10 +119,11 @@ namespace DevExpress.XtraReports.UI {
 				g.StringFormat = new BrickStringFormat(c.TextAlignment, StringAlignment.Center);
 				Color fore = style != null && !style.ForeColor.IsEmpty ? style.ForeColor : c.ForeColor;
 				RectangleF r = new RectangleF(c.Location.X, y + c.Location.Y, c.Size.Width, c.Size.Height);
-				g.DrawString(text, fore, r, c.Borders).Value = value;
-				height = Math.Max(height, c.Location.Y + c.Size.Height);
+				r = Print(c, text, value, fore, r);
+				height = Math.Max(height, r.Bottom - y);
 			}
 			y += height;
+			EndBand();
 		}
 
 		string GetText(XRControl c, IList<DataRow> summaryRows, out object value) {

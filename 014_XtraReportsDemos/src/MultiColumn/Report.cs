@@ -1,0 +1,29 @@
+using System.Data;
+using System.Drawing;
+using DevExpress.XtraReports.UI;
+
+namespace XtraReportsDemos.MultiColumn {
+	// The products' detail band printed in three columns, side by side.
+	public class Report : XtraReport {
+		public Report() {
+			DataSet ds = new DataSet();
+			ds.ReadXml(Helper.DataFile("nwind.xml"));
+			DataSource = ds;
+			DataMember = "Products";
+			ReportHeaderBand header = new ReportHeaderBand();
+			XRLabel title = Helper.Label(0, 0, 650, "Products in three columns");
+			title.Font = new Font("Tahoma", 14, FontStyle.Bold);
+			title.Size = new Size(650, 30);
+			header.Controls.Add(title);
+			DetailBand detail = new DetailBand();
+			detail.MultiColumn.ColumnCount = 3;
+			XRLabel name = Helper.Label(0, 0, 200, "", "Products.ProductName");
+			name.Font = new Font("Tahoma", 9, FontStyle.Bold);
+			name.Borders = DevExpress.XtraPrinting.BorderSide.Top;
+			detail.Controls.AddRange(new XRControl[] { name, Helper.Label(0, 20, 200, "", "Products.QuantityPerUnit"),
+				Helper.Label(0, 40, 200, "", "Products.UnitPrice", "{0:$0.00}") });
+			detail.Height = 70;
+			Bands.AddRange(new Band[] { header, detail });
+		}
+	}
+}
