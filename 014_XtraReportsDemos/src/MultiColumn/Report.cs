@@ -20,6 +20,7 @@ namespace XtraReportsDemos.MultiColumn {
 			XRLabel name = Helper.Label(0, 0, 200, "", "Products.ProductName");
 			name.Font = new Font("Tahoma", 9, FontStyle.Bold);
 			name.Borders = DevExpress.XtraPrinting.BorderSide.Top;
+			name.CanGrow = true;
 			detail.Controls.AddRange(new XRControl[] { name, Helper.Label(0, 20, 200, "", "Products.QuantityPerUnit"),
 				Helper.Label(0, 40, 200, "", "Products.UnitPrice", "{0:$0.00}") });
 			detail.Height = 70;
