@@ -33,6 +33,7 @@ namespace DevExpress.XtraReports.UI {
 	public delegate void DrawEventHandler(object sender, DrawEventArgs e);
 
 	public partial class XRControl {
+		internal static readonly Graphics Measure = Graphics.FromImage(new Bitmap(1, 1));
 		public bool CanGrow { get; set; }
 		public bool CanShrink { get; set; }
 		// Replaces the control's own drawing on the page.
@@ -46,8 +47,7 @@ namespace DevExpress.XtraReports.UI {
 				return r;
 			}
 			if(CanGrow && !string.IsNullOrEmpty(text))
-				using(Graphics measure = Graphics.FromImage(new Bitmap(1, 1)))
-					r.Height = Math.Max(r.Height, (float)Math.Ceiling(measure.MeasureString(text, g.Font, (int)r.Width).Height));
+				r.Height = Math.Max(r.Height, (float)Math.Ceiling(Measure.MeasureString(text, g.Font, (int)r.Width).Height));
 			if(Draw == null) g.DrawString(text, fore, r, Borders).Value = value;
 			else g.DrawBrick(new DrawBrick(this) { Text = text, Value = value }, r);
 			return r;
@@ -79,8 +79,7 @@ namespace DevExpress.XtraReports.UI {
 		public string Rtf { get; set; }
 		internal override RectangleF Print(XtraReport report, BrickGraphics g, string text, object value, Color fore, RectangleF r) {
 			RichTextBrick brick = new RichTextBrick { Sides = Borders };
-			using(RichTextBox box = new RichTextBox())
-			using(Graphics measure = Graphics.FromImage(new Bitmap(1, 1))) {
+			using(RichTextBox box = new RichTextBox()) {
 				box.Rtf = Rtf;
 				brick.Text = box.Text;
 				float x = 0, top = 0, line = 0;
@@ -88,14 +87,14 @@ namespace DevExpress.XtraReports.UI {
 					if(m.Length == 0) continue;
 					box.Select(m.Index, 1);
 					Font font = box.SelectionFont ?? g.Font;
-					line = Math.Max(line, font.GetHeight(measure));
+					line = Math.Max(line, font.GetHeight(Measure));
 					if(m.Value == "\n") {
 						x = 0;
 						top += line;
 						line = 0;
 						continue;
 					}
-					float width = measure.MeasureString(m.Value, font, PointF.Empty, typographic).Width;
+					float width = Measure.MeasureString(m.Value, font, PointF.Empty, typographic).Width;
 					if(x > 0 && x + width > r.Width) {
 						x = 0;
 						top += line;
