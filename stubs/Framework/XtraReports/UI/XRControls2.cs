@@ -78,7 +78,7 @@ namespace DevExpress.XtraReports.UI {
 		static readonly StringFormat typographic = new StringFormat(StringFormat.GenericTypographic) { FormatFlags = StringFormat.GenericTypographic.FormatFlags | StringFormatFlags.MeasureTrailingSpaces };
 		public string Rtf { get; set; }
 		internal override RectangleF Print(XtraReport report, BrickGraphics g, string text, object value, Color fore, RectangleF r) {
-			RichTextBrick brick = new RichTextBrick { Sides = Borders };
+			RichTextBrick brick = new RichTextBrick();
 			using(RichTextBox box = new RichTextBox()) {
 				box.Rtf = Rtf;
 				brick.Text = box.Text;
@@ -87,17 +87,18 @@ namespace DevExpress.XtraReports.UI {
 					if(m.Length == 0) continue;
 					box.Select(m.Index, 1);
 					Font font = box.SelectionFont ?? g.Font;
+					float width = Measure.MeasureString(m.Value, font, PointF.Empty, typographic).Width;
+					if(m.Value != "\n" && x > 0 && x + width > r.Width) {
+						x = 0;
+						top += line;
+						line = 0;
+					}
 					line = Math.Max(line, font.GetHeight(Measure));
 					if(m.Value == "\n") {
 						x = 0;
 						top += line;
 						line = 0;
 						continue;
-					}
-					float width = Measure.MeasureString(m.Value, font, PointF.Empty, typographic).Width;
-					if(x > 0 && x + width > r.Width) {
-						x = 0;
-						top += line;
 					}
 					brick.Words.Add(new RichTextBrick.Word { Text = m.Value, Font = font, Color = box.SelectionColor, Location = new PointF(x, top) });
 					x += width;
