@@ -25,11 +25,13 @@ namespace XtraReportsDemos {
 			pnlSettings.Dock = DockStyle.Top;
 			pnlSettings.Height = 36;
 			cmbExport.Size = cmbEdit.Size = new Size(76, 20);
+			cmbEdit.Location = new Point(516, 8);
+			cmbExport.Location = new Point(596, 8);
 			cmbExport.Properties.Items.AddRange(formats);
-			cmbExport.EditValueChanged += new EventHandler(cmbExport_SelectedIndexChanged);
+			cmbExport.EditValueChanged += new EventHandler(cmbExport_EditValueChanged);
 			Label label = new Label();
-			label.Text = "Export to:";
-			label.SetBounds(4, 10, 80, 16);
+			label.Text = "Export the report with the right-hand box:";
+			label.SetBounds(4, 10, 300, 16);
 			pnlSettings.Controls.AddRange(new Control[] { label, cmbEdit, cmbExport });
 			printControl.Dock = DockStyle.Fill;
 			Controls.Add(printControl);
@@ -45,7 +47,7 @@ namespace XtraReportsDemos {
 			report.CreateDocument();
 			printControl.PrintingSystem = report.PrintingSystem;
 		}
-		void cmbExport_SelectedIndexChanged(object sender, EventArgs e) {
+		void cmbExport_EditValueChanged(object sender, EventArgs e) {
 			int index = cmbExport.SelectedIndex;
 			if(index < 0 || report == null) return;
 			using(SaveFileDialog dialog = new SaveFileDialog()) {
@@ -55,7 +57,7 @@ namespace XtraReportsDemos {
 					else report.ExportToText(dialog.FileName);
 				}
 			}
-			cmbExport.SelectedIndex = -1;
+			cmbExport.EditValue = null;
 		}
 	}
 }

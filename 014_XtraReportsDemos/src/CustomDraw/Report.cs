@@ -7,6 +7,7 @@ namespace XtraReportsDemos.CustomDraw {
 	// The products with their units in stock drawn as bars by the report's own Draw handler.
 	public class Report : XtraReport {
 		public static readonly Color BarColor = Color.SteelBlue;
+		static readonly Font font = new Font("Tahoma", 9);
 		public Report() {
 			DataSet ds = new DataSet();
 			ds.ReadXml(Helper.DataFile("nwind.xml"));
@@ -27,7 +28,7 @@ namespace XtraReportsDemos.CustomDraw {
 			Rectangle bar = new Rectangle((int)e.Bounds.X, (int)e.Bounds.Y + 5, units, 10);
 			using(Brush brush = new SolidBrush(BarColor))
 				e.Graphics.FillRectangle(brush, bar);
-			e.Graphics.DrawString(units.ToString(), ((XRControl)sender).Font ?? Font, Brushes.Black, bar.Right + 4, e.Bounds.Y + 3);
+			e.Graphics.DrawString(units.ToString(), font, Brushes.Black, bar.Right + 4, e.Bounds.Y + 3);
 		}
 	}
 }

@@ -4,20 +4,23 @@ using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 
 namespace XtraReportsDemos.UsingTables {
-	// The products in a table: a header row on each page, then one row of bound cells per product.
+	// The products in a table: a header row, then one row of bound cells per product.
 	public class Report : XtraReport {
 		public Report() {
 			DataSet ds = new DataSet();
 			ds.ReadXml(Helper.DataFile("nwind.xml"));
 			DataSource = ds;
 			DataMember = "Products";
-			StyleSheet.Add(new XRControlStyle { Name = "Header", BackColor = Color.FromArgb(90, 120, 170), ForeColor = Color.White, Font = new Font("Tahoma", 9, FontStyle.Bold) });
 			StyleSheet.Add(new XRControlStyle { Name = "EvenStyle", BackColor = Color.FromArgb(222, 234, 248) });
 			StyleSheet.Add(new XRControlStyle { Name = "OddStyle", BackColor = Color.White });
-			PageHeaderBand pageHeader = new PageHeaderBand();
+			ReportHeaderBand header = new ReportHeaderBand();
 			XRTable head = Table("Product", "Quantity per unit", "Unit price", "In stock");
-			head.StyleName = "Header";
-			pageHeader.Controls.Add(head);
+			head.Font = new Font("Tahoma", 9, FontStyle.Bold);
+			foreach(XRTableCell cell in head.Rows[0].Cells) {
+				cell.BackColor = Color.FromArgb(90, 120, 170);
+				cell.ForeColor = Color.White;
+			}
+			header.Controls.Add(head);
 			DetailBand detail = new DetailBand();
 			XRTable rows = Table(null, null, null, null);
 			string[] fields = { "ProductName", "QuantityPerUnit", "UnitPrice", "UnitsInStock" };
@@ -26,7 +29,7 @@ namespace XtraReportsDemos.UsingTables {
 			rows.EvenStyleName = "EvenStyle";
 			rows.OddStyleName = "OddStyle";
 			detail.Controls.Add(rows);
-			Bands.AddRange(new Band[] { pageHeader, detail });
+			Bands.AddRange(new Band[] { header, detail });
 		}
 		static XRTable Table(params string[] texts) {
 			XRTable table = new XRTable();

@@ -14,6 +14,7 @@ namespace DevExpress.XtraEditors {
 		readonly TextBox box;
 		readonly Timer bufferTimer = new Timer();
 		bool updating, typing, focused, pending;
+		object enterValue;
 
 		public TextEdit() {
 			box = CreateMaskBox();
@@ -21,8 +22,8 @@ namespace DevExpress.XtraEditors {
 			box.KeyPress += OnBoxKeyPress;
 			box.KeyDown += OnBoxKeyDown;
 			box.TextChanged += OnBoxTextChanged;
-			box.Enter += delegate { focused = true; RefreshText(); };
-			box.Leave += delegate { focused = false; FlushPending(); RefreshText(); };
+			box.Enter += delegate { focused = true; enterValue = EditValue; RefreshText(); };
+			box.Leave += delegate { focused = false; LeaveEditor(); };
 			Controls.Add(box);
 			bufferTimer.Interval = 500;
 			bufferTimer.Tick += delegate { FlushPending(); };
@@ -76,6 +77,17 @@ namespace DevExpress.XtraEditors {
 			if(!pending) return;
 			pending = false;
 			RaiseEditValueChanged();
+		}
+		// A value the mask refuses is dropped on leaving: the editor gets back the value it had
+		// when it was entered.
+		void LeaveEditor() {
+			if(DoValidate()) FlushPending();
+			else {
+				pending = false;
+				bufferTimer.Stop();
+				EditValue = enterValue;
+			}
+			RefreshText();
 		}
 		// Sets the value the user typed, keeping the text as typed.
 		protected void SetValueFromText(object value) {
@@ -150,11 +162,16 @@ namespace DevExpress.XtraEditors {
 			foreach(EditorButton eb in Properties.Buttons) {
 				if(!eb.Visible) continue;
 				Button b = new Button();
-				b.Text = eb.FaceText;
+				string face = eb.FaceText;
 				b.Image = eb.Image;
 				b.Enabled = eb.Enabled;
 				b.Tag = eb;
-				b.Width = Math.Max(18, TextRenderer.MeasureText(b.Text, Font).Width + 6);
+				b.Width = Math.Max(20, TextRenderer.MeasureText(face, Font).Width + 8);
+				// The face text is drawn here: a short button leaves no room for the button's own.
+				b.Paint += delegate(object sender, PaintEventArgs e) {
+					Control c = (Control)sender;
+					TextRenderer.DrawText(e.Graphics, face, c.Font, c.ClientRectangle, c.Enabled ? SystemColors.ControlText : SystemColors.GrayText, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+				};
 				b.Height = Height;
 				b.Left = x;
 				x += b.Width;

@@ -60,7 +60,7 @@ namespace DevExpress.XtraReports.UI {
 		}
 
 		// Prints the subreport's bands at r over the rows its data member gives for this report's
-		// current rows; returns the space they took.
+		// current rows, each band kept on one page; returns the space they took.
 		internal RectangleF PrintSubreport(XtraReport inner, RectangleF r) {
 			inner.ps.Begin();
 			inner.current.Clear();
@@ -68,11 +68,14 @@ namespace DevExpress.XtraReports.UI {
 			inner.y = 0;
 			inner.PrintLevel(inner.bands, inner.DataMember, inner.Rows(inner.DataSource ?? DataSource, inner.DataMember));
 			CompositeBrick body = inner.ps.Graph.Bands[(int)BrickModifier.HeadBand];
+			float? block = ps.Graph.BlockTop;
 			for(int i = 0; i < body.Bricks.Count; i++) {
 				RectangleF b = body.Rects[i];
 				b.Offset(r.Location);
+				ps.Graph.BlockTop = body.Blocks[i] + r.Y;
 				ps.Graph.DrawBrick(body.Bricks[i], b);
 			}
+			ps.Graph.BlockTop = block;
 			r.Height = inner.y;
 			return r;
 		}

@@ -138,7 +138,7 @@ namespace DevExpress.XtraReports.UI {
 		public List<XRTableCell> Cells { get { return cells; } }
 	}
 	// Rows share the table's height, cells share a row's width unless their width is set; cells
-	// take the table's borders, font and styles.
+	// take the table's borders, font and even/odd styles.
 	public class XRTable : XRControl {
 		readonly List<XRTableRow> rows = new List<XRTableRow>();
 		public List<XRTableRow> Rows { get { return rows; } }
@@ -152,7 +152,6 @@ namespace DevExpress.XtraReports.UI {
 					cell.Size = new Size(width, height);
 					cell.Borders |= Borders;
 					cell.Font = cell.Font ?? Font;
-					cell.StyleName = cell.StyleName ?? StyleName;
 					cell.EvenStyleName = cell.EvenStyleName ?? EvenStyleName;
 					cell.OddStyleName = cell.OddStyleName ?? OddStyleName;
 					x += width;
@@ -163,8 +162,8 @@ namespace DevExpress.XtraReports.UI {
 		}
 	}
 
-	// A Windows Forms control printed in a report: a tree view prints all its nodes, one row each,
-	// with the tree lines; other controls print as their picture.
+	// A Windows Forms control printed in a report: a tree view prints all its nodes, one row each
+	// (pages may break between rows), with the tree lines; other controls print as their picture.
 	public class WinControlContainer : XRControl {
 		const int Indent = 18, RowHeight = 18;
 		public System.Windows.Forms.Control WinControl { get; set; }
@@ -172,7 +171,9 @@ namespace DevExpress.XtraReports.UI {
 			TreeView tree = WinControl as TreeView;
 			if(tree != null) {
 				float top = r.Y;
+				float? block = g.BlockTop;
 				PrintNodes(g, tree.Nodes, "", fore, r, ref top);
+				g.BlockTop = block;
 				r.Height = top - r.Y;
 			} else if(WinControl != null) {
 				Bitmap image = new Bitmap(WinControl.Width, WinControl.Height);
@@ -186,6 +187,7 @@ namespace DevExpress.XtraReports.UI {
 				string own = lines + (node.NextNode == null ? "L" : "T");
 				TreeNodeBrick brick = new TreeNodeBrick { Text = node.Text, Lines = own, ForeColor = fore, Font = g.Font, StringFormat = g.StringFormat };
 				float x = own.Length * Indent;
+				g.BlockTop = top;
 				g.DrawBrick(brick, new RectangleF(r.X + x, top, Math.Max(0, r.Width - x), RowHeight));
 				top += RowHeight;
 				PrintNodes(g, node.Nodes, lines + (node.NextNode == null ? " " : "|"), fore, r, ref top);
