@@ -26,7 +26,7 @@ namespace DevExpress.XtraReports.UI {
 				columnBottom = Math.Max(columnBottom, y);
 				y = columnTop;
 			}
-			columnX = column * (detail.MultiColumn.ColumnWidth > 0 ? detail.MultiColumn.ColumnWidth : ps.Graph.ClientPageSize.Width / count);
+			columnX = column * ps.Graph.ClientPageSize.Width / count;
 		}
 		void EndBand() {
 			if(columnX > 0) y = Math.Max(y, columnBottom);

@@ -13,7 +13,6 @@ using ZXing.Common;
 namespace DevExpress.XtraReports.UI {
 	public class MultiColumn {
 		public int ColumnCount { get; set; }
-		public float ColumnWidth { get; set; }
 	}
 	public partial class DetailBand {
 		readonly MultiColumn multiColumn = new MultiColumn();
@@ -162,8 +161,8 @@ namespace DevExpress.XtraReports.UI {
 		}
 	}
 
-	// A Windows Forms control printed in a report: a tree view prints all its nodes, one row each
-	// (pages may break between rows), with the tree lines; other controls print as their picture.
+	// A Windows Forms control printed in a report; only a tree view prints: all its nodes, one row
+	// each (pages may break between rows), with the tree lines.
 	public class WinControlContainer : XRControl {
 		const int Indent = 18, RowHeight = 18;
 		public System.Windows.Forms.Control WinControl { get; set; }
@@ -175,10 +174,6 @@ namespace DevExpress.XtraReports.UI {
 				PrintNodes(g, tree.Nodes, "", fore, r, ref top);
 				g.BlockTop = block;
 				r.Height = top - r.Y;
-			} else if(WinControl != null) {
-				Bitmap image = new Bitmap(WinControl.Width, WinControl.Height);
-				WinControl.DrawToBitmap(image, new Rectangle(Point.Empty, image.Size));
-				g.DrawBrick(new ImageBrick { Image = image }, r);
 			}
 			return r;
 		}
