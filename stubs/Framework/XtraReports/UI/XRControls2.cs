@@ -45,8 +45,9 @@ namespace DevExpress.XtraReports.UI {
 				r.Height = 0;
 				return r;
 			}
+			// The text is drawn 2 points in from each side.
 			if(CanGrow && !string.IsNullOrEmpty(text))
-				r.Height = Math.Max(r.Height, (float)Math.Ceiling(Measure.MeasureString(text, g.Font, (int)r.Width).Height));
+				r.Height = Math.Max(r.Height, (float)Math.Ceiling(Measure.MeasureString(text, g.Font, (int)r.Width - 4).Height));
 			if(Draw == null) g.DrawString(text, fore, r, Borders).Value = value;
 			else g.DrawBrick(new DrawBrick(this) { Text = text, Value = value }, r);
 			return r;
