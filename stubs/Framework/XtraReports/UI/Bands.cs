@@ -13,7 +13,7 @@ namespace DevExpress.XtraReports.UI {
 		internal T Get<T>() where T : Band { return (T)Find(b => b is T); }
 	}
 	public class ReportHeaderBand : Band { }
-	public class DetailBand : Band { }
+	public partial class DetailBand : Band { }
 	public class GroupField {
 		public GroupField(string fieldName) { FieldName = fieldName; }
 		public string FieldName { get; set; }

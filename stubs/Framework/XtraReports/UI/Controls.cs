@@ -45,7 +45,7 @@ namespace DevExpress.XtraReports.UI {
 		public SummaryRunning Running { get; set; }
 	}
 
-	public class XRControl {
+	public partial class XRControl {
 		readonly XRBindingCollection dataBindings = new XRBindingCollection();
 		public XRControl() {
 			ForeColor = Color.Black;
