@@ -10,7 +10,7 @@ using System.Text;
 using DevExpress.XtraPrinting.Preview;
 
 namespace DevExpress.XtraPrinting {
-	public class PrintingSystem : IDisposable {
+	public class PrintingSystem {
 		readonly BrickGraphics graph;
 		readonly List<Page> pages = new List<Page>();
 		readonly Dictionary<PrintingSystemCommand, CommandVisibility> visibility = new Dictionary<PrintingSystemCommand, CommandVisibility>();
@@ -144,9 +144,6 @@ namespace DevExpress.XtraPrinting {
 			}
 			sb.Append("</body></html>\n");
 			File.WriteAllText(path, sb.ToString());
-		}
-		public void Dispose() {
-			if(previewForm != null) previewForm.Dispose();
 		}
 	}
 }

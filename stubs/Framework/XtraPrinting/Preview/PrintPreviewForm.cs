@@ -26,8 +26,6 @@ namespace DevExpress.XtraPrinting.Preview {
 			Controls.Add(printControl);
 			Controls.Add(bar);
 		}
-		public PrintControl PrintControl { get { return printControl; } }
-		public PrintPreviewBar PrintBar { get { return bar; } }
 		public void Execute(PrintingSystemCommand command) {
 			PrintingSystem ps = printControl.PrintingSystem;
 			switch(command) {

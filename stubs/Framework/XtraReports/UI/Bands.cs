@@ -26,7 +26,6 @@ namespace DevExpress.XtraReports.UI {
 	// A nested report over the rows its DataMember (a relation path) gives for the current row.
 	public class DetailReportBand : Band {
 		readonly BandCollection bands = new BandCollection();
-		public object DataSource { get; set; }
 		public string DataMember { get; set; }
 		public int Level { get; set; }
 		public BandCollection Bands { get { return bands; } }

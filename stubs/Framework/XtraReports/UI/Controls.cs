@@ -8,8 +8,6 @@ namespace DevExpress.XtraReports.UI {
 	public class XRControlStyle {
 		public string Name { get; set; }
 		public Color BackColor { get; set; }
-		public Color ForeColor { get; set; }
-		public Font Font { get; set; }
 	}
 	public class XRControlStyleSheet : List<XRControlStyle> {
 		public XRControlStyle this[string name] {
@@ -20,12 +18,10 @@ namespace DevExpress.XtraReports.UI {
 	public class XRBinding {
 		public XRBinding(string propertyName, object dataSource, string dataMember, string formatString) {
 			PropertyName = propertyName;
-			DataSource = dataSource;
 			DataMember = dataMember;
 			FormatString = formatString;
 		}
 		public string PropertyName { get; private set; }
-		public object DataSource { get; private set; }
 		public string DataMember { get; private set; }
 		public string FormatString { get; private set; }
 	}

@@ -86,7 +86,7 @@ namespace DevExpress.XtraReports.UI {
 				current[member] = row;
 				PrintBand(set.Get<DetailBand>(), i, null);
 				foreach(DetailReportBand detail in set.OfType<DetailReportBand>().OrderBy(d => d.Level)) {
-					IList<DataRow> childRows = Rows(detail.DataSource ?? DataSource, detail.DataMember);
+					IList<DataRow> childRows = Rows(DataSource, detail.DataMember);
 					if(childRows.Count > 0) PrintLevel(detail.Bands, detail.DataMember, childRows);
 				}
 			}
@@ -106,9 +106,9 @@ namespace DevExpress.XtraReports.UI {
 				string text = GetText(c, summaryRows, out value);
 				BrickGraphics g = ps.Graph;
 				g.BackColor = style != null && !style.BackColor.IsEmpty ? style.BackColor : c.BackColor.IsEmpty ? Color.Transparent : c.BackColor;
-				g.Font = (style != null ? style.Font : null) ?? c.Font ?? font;
+				g.Font = c.Font ?? font;
 				g.StringFormat = new BrickStringFormat(c.TextAlignment, StringAlignment.Center);
-				Color fore = style != null && !style.ForeColor.IsEmpty ? style.ForeColor : c.ForeColor;
+				Color fore = c.ForeColor;
 				RectangleF r = new RectangleF(c.Location.X, y + c.Location.Y, c.Size.Width, c.Size.Height);
 				r = Print(c, text, value, fore, r);
 				height = Math.Max(height, r.Bottom - y);
