@@ -9,8 +9,7 @@ namespace XtraReportsDemos.CustomDraw {
 		public static readonly Color BarColor = Color.SteelBlue;
 		static readonly Font font = new Font("Tahoma", 9);
 		public Report() {
-			DataSet ds = new DataSet();
-			ds.ReadXml(Helper.DataFile("nwind.xml"));
+			DataSet ds = Helper.Northwind();
 			DataSource = ds;
 			DataMember = "Products";
 			ReportHeaderBand header = new ReportHeaderBand();

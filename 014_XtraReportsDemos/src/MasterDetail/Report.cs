@@ -7,17 +7,14 @@ namespace XtraReportsDemos.MasterDetail {
 	// order lines grouped by unit price, through detail report bands over the data relations.
 	public class Report : XtraReport {
 		public Report() {
-			DataSet ds = new DataSet();
-			ds.ReadXml(Helper.DataFile("nwind.xml"));
+			DataSet ds = Helper.Northwind();
 			DataSource = ds;
 			DataMember = "Suppliers";
 			StyleSheet.Add(new XRControlStyle { Name = "EvenStyle", BackColor = Color.FromArgb(222, 234, 248) });
 			StyleSheet.Add(new XRControlStyle { Name = "OddStyle", BackColor = Color.White });
 
 			ReportHeaderBand header = new ReportHeaderBand();
-			XRLabel title = Helper.Label(0, 0, 650, "Suppliers, their products and orders");
-			title.Font = new Font("Tahoma", 14, FontStyle.Bold);
-			title.Size = new Size(650, 30);
+			XRLabel title = Helper.Title("Suppliers, their products and orders");
 			header.Controls.Add(title);
 
 			DetailBand supplier = new DetailBand();

@@ -6,14 +6,11 @@ namespace XtraReportsDemos.MultiColumn {
 	// The products' detail band printed in three columns, side by side.
 	public class Report : XtraReport {
 		public Report() {
-			DataSet ds = new DataSet();
-			ds.ReadXml(Helper.DataFile("nwind.xml"));
+			DataSet ds = Helper.Northwind();
 			DataSource = ds;
 			DataMember = "Products";
 			ReportHeaderBand header = new ReportHeaderBand();
-			XRLabel title = Helper.Label(0, 0, 650, "Products in three columns");
-			title.Font = new Font("Tahoma", 14, FontStyle.Bold);
-			title.Size = new Size(650, 30);
+			XRLabel title = Helper.Title("Products in three columns");
 			header.Controls.Add(title);
 			DetailBand detail = new DetailBand();
 			detail.MultiColumn.ColumnCount = 3;

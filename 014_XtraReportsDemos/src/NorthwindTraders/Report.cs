@@ -14,9 +14,7 @@ namespace XtraReportsDemos.NorthwindTraders {
 			const string m = "Invoices.";
 
 			ReportHeaderBand header = new ReportHeaderBand();
-			XRLabel title = Helper.Label(0, 0, 650, "Northwind Traders - Invoices");
-			title.Font = new Font("Tahoma", 14, FontStyle.Bold);
-			title.Size = new Size(650, 30);
+			XRLabel title = Helper.Title("Northwind Traders - Invoices");
 			header.Controls.Add(title);
 
 			GroupHeaderBand order = new GroupHeaderBand();

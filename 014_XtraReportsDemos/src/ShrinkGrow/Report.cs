@@ -7,8 +7,7 @@ namespace XtraReportsDemos.ShrinkGrow {
 	// contact name down; an empty region shrinks away and the phone moves up.
 	public class Report : XtraReport {
 		public Report() {
-			DataSet ds = new DataSet();
-			ds.ReadXml(Helper.DataFile("nwind.xml"));
+			DataSet ds = Helper.Northwind();
 			DataSource = ds;
 			DataMember = "Suppliers";
 			ReportHeaderBand header = new ReportHeaderBand();

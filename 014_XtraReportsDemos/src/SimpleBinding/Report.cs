@@ -6,14 +6,11 @@ namespace XtraReportsDemos.SimpleBinding {
 	// Labels bound to the product fields, with format strings.
 	public class Report : XtraReport {
 		public Report() {
-			DataSet ds = new DataSet();
-			ds.ReadXml(Helper.DataFile("nwind.xml"));
+			DataSet ds = Helper.Northwind();
 			DataSource = ds;
 			DataMember = "Products";
 			ReportHeaderBand header = new ReportHeaderBand();
-			XRLabel title = Helper.Label(0, 0, 650, "Products");
-			title.Font = new Font("Tahoma", 14, FontStyle.Bold);
-			title.Size = new Size(650, 30);
+			XRLabel title = Helper.Title("Products");
 			header.Controls.Add(title);
 			DetailBand detail = new DetailBand();
 			XRLabel name = Helper.Label(0, 0, 250, "", "Products.ProductName");

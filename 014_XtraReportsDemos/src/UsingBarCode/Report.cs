@@ -6,8 +6,7 @@ namespace XtraReportsDemos.UsingBarCode {
 	// Each product with its code printed as a barcode.
 	public class Report : XtraReport {
 		public Report() {
-			DataSet ds = new DataSet();
-			ds.ReadXml(Helper.DataFile("nwind.xml"));
+			DataSet ds = Helper.Northwind();
 			DataSource = ds;
 			DataMember = "Products";
 			ReportHeaderBand header = new ReportHeaderBand();

@@ -10,8 +10,7 @@ namespace XtraReportsDemos.UsingRichTextBox {
 			@"We sell \i fine foods\i0  from all over the world: \cf1 beverages\cf0 , \cf2 condiments\cf0  and \b produce\b0 . " +
 			@"This text is rich text, read from RTF and printed with its fonts and colors.\par}";
 		public Report() {
-			DataSet ds = new DataSet();
-			ds.ReadXml(Helper.DataFile("nwind.xml"));
+			DataSet ds = Helper.Northwind();
 			DataSource = ds;
 			DataMember = "Categories";
 			ReportHeaderBand header = new ReportHeaderBand();

@@ -6,8 +6,7 @@ namespace XtraReportsDemos.UsingSubReport {
 	// Suppliers, each holding a subreport of its products.
 	public class Report : XtraReport {
 		public Report() {
-			DataSet ds = new DataSet();
-			ds.ReadXml(Helper.DataFile("nwind.xml"));
+			DataSet ds = Helper.Northwind();
 			DataSource = ds;
 			DataMember = "Suppliers";
 			DetailBand detail = new DetailBand();

@@ -7,8 +7,7 @@ namespace XtraReportsDemos.UsingTables {
 	// The products in a table: a header row, then one row of bound cells per product.
 	public class Report : XtraReport {
 		public Report() {
-			DataSet ds = new DataSet();
-			ds.ReadXml(Helper.DataFile("nwind.xml"));
+			DataSet ds = Helper.Northwind();
 			DataSource = ds;
 			DataMember = "Products";
 			StyleSheet.Add(new XRControlStyle { Name = "EvenStyle", BackColor = Color.FromArgb(222, 234, 248) });

@@ -7,8 +7,7 @@ namespace XtraReportsDemos.UsingTreeView {
 	// A tree view of the categories and their products, printed in the report.
 	public class Report : XtraReport {
 		public Report() {
-			DataSet ds = new DataSet();
-			ds.ReadXml(Helper.DataFile("nwind.xml"));
+			DataSet ds = Helper.Northwind();
 			TreeView tree = new TreeView();
 			foreach(DataRow category in ds.Tables["Categories"].Rows) {
 				TreeNode node = tree.Nodes.Add(category["CategoryName"].ToString());
@@ -17,9 +16,7 @@ namespace XtraReportsDemos.UsingTreeView {
 			}
 			tree.ExpandAll();
 			ReportHeaderBand header = new ReportHeaderBand();
-			XRLabel title = Helper.Label(0, 0, 650, "Categories and their products");
-			title.Font = new Font("Tahoma", 14, FontStyle.Bold);
-			title.Size = new Size(650, 30);
+			XRLabel title = Helper.Title("Categories and their products");
 			WinControlContainer container = new WinControlContainer();
 			container.Location = new Point(0, 40);
 			container.Size = new Size(650, 20);
