@@ -187,6 +187,8 @@ namespace Tests {
 			List.SelectedIndex = 19;
 			MRUEdit mru = F<MRUEdit>("mruEdit1");
 			string file = Path.GetTempFileName();
+			// The dialog falls back to the desktop folder when the folder it remembers is gone.
+			Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
 			WithModal(() => Click(mru, 1), f => {
 				foreach(Control c in All(f)) if(c is ComboBox || c is TextBox) c.Text = file;
 				f.AcceptButton.PerformClick();

@@ -136,6 +136,8 @@ namespace Tests {
 				PreviewControl module = Click(form, "Northwind Traders");
 				string path = Path.Combine(Path.GetTempPath(), "export" + Guid.NewGuid().ToString("N") + ".txt");
 				ComboBoxEdit cmbExport = Field<ComboBoxEdit>(module, "cmbExport");
+				// The dialog falls back to the desktop folder when the folder it remembers is gone.
+				Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
 				WithDialog(() => cmbExport.SelectedIndex = 1, dialog => {
 					All(dialog).First(c => c.GetType() == typeof(ComboBox) && c.Text == "").Text = path;
 					All(dialog).OfType<Button>().First(b => b.Text.Replace("&", "") == "Save").PerformClick();
