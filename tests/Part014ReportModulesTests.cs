@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using DevExpress.XtraNavBar;
 using DevExpress.XtraPrinting;
@@ -117,6 +118,20 @@ namespace Tests {
 			using(Bitmap page = Render(ps)) {
 				Assert.True(Count(page, c => c.B > 120 && c.R < 60 && c.G < 60) > 0);
 				Assert.True(Count(page, c => c.R > 120 && c.B < 60 && c.G < 60) > 0);
+			}
+			// At the preview's opening zoom the words stand apart: of the nineteen words on the first
+			// line under the title, fifteen or more are followed by a gap of four pixels (words run
+			// together leave about ten).
+			using(Bitmap page = new Bitmap(ps.PageSize.Width, ps.PageSize.Height)) {
+				using(Graphics g = Graphics.FromImage(page)) {
+					g.ScaleTransform(0.75f, 0.75f);
+					ps.DrawPage(g, ps.Pages[0]);
+				}
+				Func<int, int, bool> dark = (x, y) => page.GetPixel(x, y).GetBrightness() < 0.6f;
+				List<int> rows = Enumerable.Range(10, 800).Where(y => Enumerable.Range(70, 530).Any(x => dark(x, y))).ToList();
+				int top = rows.First(y => y > rows[0] && !rows.Contains(y - 1)), bottom = rows.First(y => y > top && !rows.Contains(y + 1));
+				string line = new string(Enumerable.Range(70, 530).Select(x => Enumerable.Range(top, bottom - top + 1).Any(y => dark(x, y)) ? '#' : ' ').ToArray());
+				Assert.True(Regex.Matches(line.Trim(), "    +").Count >= 15, line);
 			}
 		}
 

@@ -71,6 +71,7 @@ namespace Tests {
 				Assert.Equal(new[] { "Simple Report", "Northwind Traders", "Master-Detail" }, navBar.Groups[0].ItemLinks.Take(3).Select(l => l.Caption));
 				Assert.Equal("Web Northwind Traders", navBar.Groups[1].ItemLinks[0].Caption);
 				Assert.Equal("Simple Report", form.CurrentModule.Caption);
+				Assert.Equal("XtraReports features demo (C# code)", form.Text);
 				Assert.NotNull(((PreviewControl)form.CurrentModule).Report);
 			}
 		}

@@ -65,7 +65,6 @@ namespace XtraReportsDemos {
 			gcContainer.Controls.Clear();
 			module.Dock = DockStyle.Fill;
 			gcContainer.Controls.Add(module);
-			Text = module.Caption;
 		}
 
 		protected void ShowFeaturesList() {

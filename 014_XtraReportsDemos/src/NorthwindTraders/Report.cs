@@ -28,13 +28,13 @@ namespace XtraReportsDemos.NorthwindTraders {
 				Helper.Label(0, 94, 300, "", m + "City"), Helper.Label(350, 94, 300, "", m + "ShipCity"),
 				Helper.Label(0, 114, 300, "", m + "Country"), Helper.Label(350, 114, 300, "", m + "ShipCountry"),
 				Helper.Label(0, 138, 300, "", m + "Salesperson", "Salesperson: {0}"), Helper.Label(350, 138, 300, "", m + "ShippersCompanyName", "Ship via: {0}"),
-				Helper.Heading(0, 164, 250, "Product"), Helper.Heading(250, 164, 100, "Unit price"), Helper.Heading(350, 164, 100, "Quantity"),
-				Helper.Heading(450, 164, 100, "Discount"), Helper.Heading(550, 164, 100, "Extended price") });
+				Helper.Heading(0, 164, 250, "Product"), Helper.Heading(250, 164, 100, "Unit price"), Helper.Heading(350, 164, 90, "Quantity"),
+				Helper.Heading(440, 164, 90, "Discount"), Helper.Heading(530, 164, 120, "Extended price") });
 
 			DetailBand line = new DetailBand();
 			line.Controls.AddRange(new XRControl[] { Helper.Label(0, 0, 250, "", m + "ProductName"), Helper.Label(250, 0, 100, "", m + "UnitPrice", "{0:$0.00}"),
-				Helper.Label(350, 0, 100, "", m + "Quantity"), Helper.Label(450, 0, 100, "", m + "Discount", "{0:0%}"),
-				Helper.Label(550, 0, 100, "", m + "ExtendedPrice", "{0:$0.00}") });
+				Helper.Label(350, 0, 90, "", m + "Quantity"), Helper.Label(440, 0, 90, "", m + "Discount", "{0:0%}"),
+				Helper.Label(530, 0, 120, "", m + "ExtendedPrice", "{0:$0.00}") });
 			foreach(XRControl c in line.Controls) c.Borders = BorderSide.Bottom;
 
 			GroupFooterBand footer = new GroupFooterBand();

@@ -116,10 +116,17 @@ namespace DevExpress.XtraReports.UI {
 				public PointF Location;
 			}
 			internal readonly List<Word> Words = new List<Word>();
+			// A line's words follow each other at the widths they are drawn with: a zoomed font is
+			// wider or narrower than the full-size one measured in the layout.
 			public override void Draw(Graphics g, RectangleF r, Page page) {
-				foreach(Word w in Words)
+				float x = 0, top = float.NaN;
+				foreach(Word w in Words) {
+					if(w.Location.Y != top) x = w.Location.X;
+					top = w.Location.Y;
 					using(Brush b = new SolidBrush(w.Color))
-						g.DrawString(w.Text, w.Font, b, r.X + w.Location.X, r.Y + w.Location.Y, typographic);
+						g.DrawString(w.Text, w.Font, b, r.X + x, r.Y + top, typographic);
+					x += g.MeasureString(w.Text, w.Font, PointF.Empty, typographic).Width;
+				}
 			}
 		}
 	}
