@@ -22,6 +22,17 @@ namespace Tests {
 		static void Raise(Control c, string method, EventArgs e) {
 			c.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new Type[] { e.GetType() }, null).Invoke(c, new object[] { e });
 		}
+		// Sends a key press to the control that has the keyboard focus, as the message loop does.
+		static void Press(Keys key) {
+			Control focused = null;
+			foreach(Form f in Application.OpenForms)
+				foreach(Control c in All(f)) if(c.Focused) focused = c;
+			MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic);
+			const int WM_KEYDOWN = 0x100, WM_KEYUP = 0x101, WM_CHAR = 0x102;
+			foreach(int msg in key == Keys.Space || key == Keys.Enter ? new[] { WM_KEYDOWN, WM_CHAR, WM_KEYUP } : new[] { WM_KEYDOWN, WM_KEYUP })
+				wndProc.Invoke(focused, new object[] { Message.Create(focused.Handle, msg, (IntPtr)key, IntPtr.Zero) });
+			Application.DoEvents();
+		}
 		// Runs the action and closes the modal window it opens once it is up.
 		static void WithModal(Action action, Action<Form> onShown) {
 			int count = Application.OpenForms.Count;
@@ -168,13 +179,17 @@ namespace Tests {
 			pe.ShowPopup();
 			Assert.Same(pe, F<PopupContainerControl>("popupContainerControl1").OwnerEdit);
 			Assert.True(cl.GetItemChecked(0) && cl.GetItemChecked(1) && !cl.GetItemChecked(2));
-			F<Button>("simpleButton2").PerformClick();
-			cl.Items[3].CheckState = CheckState.Checked;
-			Raise(cl, "OnKeyDown", new KeyEventArgs(Keys.Enter));
-			Assert.Equal(AnchorStyles.Bottom, pe.Anchor);
-			Assert.Equal("Bottom", pe.EditValue);
+			// The keyboard reaches the check list: down to Right and tick it, up to Top and untick
+			// it; Enter closes the popup through the form's handler.
+			foreach(Keys key in new[] { Keys.Down, Keys.Down, Keys.Space, Keys.Up, Keys.Up, Keys.Space, Keys.Enter })
+				Press(key);
+			Assert.False(pe.IsPopupOpen);
+			Assert.Equal(AnchorStyles.Left | AnchorStyles.Right, pe.Anchor);
+			Assert.Equal("Left, Right", pe.EditValue);
 			pe.ShowPopup();
-			Assert.True(cl.GetItemChecked(3) && !cl.GetItemChecked(0));
+			Assert.True(cl.GetItemChecked(2) && !cl.GetItemChecked(0));
+			F<Button>("simpleButton2").PerformClick();
+			Assert.Empty(cl.CheckedIndices);
 			F<Button>("simpleButton1").PerformClick();
 			cl.SetItemChecked(2, false);
 			cl.SetItemChecked(3, false);

@@ -189,24 +189,49 @@ namespace DevExpress.XtraEditors {
 		}
 		protected virtual void OnClickButton(EditorButton button) { }
 
-		ToolStripDropDown dropDown;
-		// Shows the content in a drop-down under the editor; closed runs when it closes.
+		Form dropDown;
+		// Shows the content in a borderless window under the editor, in the menu font, which takes
+		// the keyboard; it closes when the editor closes it, when it loses the focus or at a click
+		// outside, then closed runs. The content outlives the window.
 		protected void ShowDropDown(Control content, EventHandler closed) {
 			CloseDropDown();
-			ToolStripDropDown d = new ToolStripDropDown();
-			ToolStripControlHost host = new ToolStripControlHost(content);
-			host.AutoSize = false;
-			host.Size = content.Size;
-			d.Items.Add(host);
-			d.Closed += delegate {
+			Form d = new Form();
+			d.FormBorderStyle = FormBorderStyle.None;
+			d.ShowInTaskbar = false;
+			d.StartPosition = FormStartPosition.Manual;
+			d.Location = PointToScreen(new Point(0, Height));
+			d.Font = SystemFonts.MenuFont;
+			content.Location = Point.Empty;
+			d.Controls.Add(content);
+			d.ClientSize = content.Size;
+			d.Deactivate += delegate { d.Close(); };
+			OutsideClick filter = new OutsideClick(d);
+			Application.AddMessageFilter(filter);
+			d.Disposed += delegate { Application.RemoveMessageFilter(filter); };
+			d.FormClosed += delegate {
+				d.Controls.Remove(content);
 				if(dropDown != d) return;
 				dropDown = null;
 				if(closed != null) closed(this, EventArgs.Empty);
 			};
 			dropDown = d;
-			d.Show(this, new Point(0, Height));
+			d.Show(FindForm());
 		}
 		protected void CloseDropDown() { if(dropDown != null) dropDown.Close(); }
+		// Closes a drop-down window when a mouse button goes down on another window of the program
+		// (without a window manager, such a click does not take the focus from it).
+		class OutsideClick : IMessageFilter {
+			readonly Form dropDown;
+			public OutsideClick(Form dropDown) { this.dropDown = dropDown; }
+			public bool PreFilterMessage(ref Message m) {
+				const int WM_LBUTTONDOWN = 0x201, WM_RBUTTONDOWN = 0x204, WM_NCLBUTTONDOWN = 0xA1;
+				if(m.Msg == WM_LBUTTONDOWN || m.Msg == WM_RBUTTONDOWN || m.Msg == WM_NCLBUTTONDOWN) {
+					Control target = Control.FromHandle(m.HWnd);
+					if(target == null || target.FindForm() != dropDown) dropDown.Close();
+				}
+				return false;
+			}
+		}
 		[Browsable(false)]
 		public bool IsPopupOpen { get { return dropDown != null; } }
 	}
