@@ -47,9 +47,12 @@ namespace Tests {
 		static IEnumerable<T> Bricks<T>(PrintingSystem ps) where T : Brick {
 			return ps.Pages.SelectMany(p => p.Cast<Brick>()).OfType<T>();
 		}
-		static Bitmap Render(PrintingSystem ps) {
+		static Bitmap Render(PrintingSystem ps, float zoom = 1) {
 			Bitmap page = new Bitmap(ps.PageSize.Width, ps.PageSize.Height);
-			using(Graphics g = Graphics.FromImage(page)) ps.DrawPage(g, ps.Pages[0]);
+			using(Graphics g = Graphics.FromImage(page)) {
+				g.ScaleTransform(zoom, zoom);
+				ps.DrawPage(g, ps.Pages[0]);
+			}
 			return page;
 		}
 		static int Count(Bitmap bitmap, Func<Color, bool> match) {
@@ -122,11 +125,7 @@ namespace Tests {
 			// At the preview's opening zoom the words stand apart: of the nineteen words on the first
 			// line under the title, fifteen or more are followed by a gap of four pixels (words run
 			// together leave about ten).
-			using(Bitmap page = new Bitmap(ps.PageSize.Width, ps.PageSize.Height)) {
-				using(Graphics g = Graphics.FromImage(page)) {
-					g.ScaleTransform(0.75f, 0.75f);
-					ps.DrawPage(g, ps.Pages[0]);
-				}
+			using(Bitmap page = Render(ps, 0.75f)) {
 				Func<int, int, bool> dark = (x, y) => page.GetPixel(x, y).GetBrightness() < 0.6f;
 				List<int> rows = Enumerable.Range(10, 800).Where(y => Enumerable.Range(70, 530).Any(x => dark(x, y))).ToList();
 				int top = rows.First(y => y > rows[0] && !rows.Contains(y - 1)), bottom = rows.First(y => y > top && !rows.Contains(y + 1));
