@@ -34,6 +34,9 @@ namespace Tests {
 			Assert.True(button.Visible);
 			button.ID = "NoSuchCommand";
 			Assert.Equal(PrintingSystemCommand.ZoomIn, button.Command);
+			PrintPreviewBarButton loose = new PrintPreviewBarButton();
+			loose.Visible = false;
+			Assert.False(loose.Visible);
 		}
 
 		class ClickControl : MyPrintControl {

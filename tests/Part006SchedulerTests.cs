@@ -80,6 +80,8 @@ namespace Tests {
 			old.Delete();
 			a.Location = "Room";
 			a.Location = "Hall";
+			storage.BeginUpdate();
+			storage.EndUpdate();
 			storage.EndUpdate();
 			Assert.Equal(new[] { "Inserting A", "Inserting B", "Deleting B", "Changing", "Deleting Old2", "Changing", "Changing",
 				"Inserted A", "Changed A", "Deleted Old2" }, log);

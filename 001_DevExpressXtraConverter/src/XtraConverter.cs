@@ -167,7 +167,8 @@ namespace DevExpress.XtraConverter {
 
 		/// <summary>
 		/// Appends project paths resolved against the .etp file's folder and recurses into nested
-		/// .etp files. Any error is swallowed, and whatever was already added stays in the list.
+		/// .etp files. On any error the .etp file itself is added, so that converting it fails
+		/// and is reported and counted; whatever was already added stays in the list.
 		/// </summary>
 		public static void AddProjectsFromEtp(IList result, string etpFileName, Encoding encoding){
 			try {
@@ -203,7 +204,9 @@ namespace DevExpress.XtraConverter {
 					}
 				}
 			}
-			catch {}
+			catch {
+				result.Add(etpFileName);
+			}
 
 		}
 

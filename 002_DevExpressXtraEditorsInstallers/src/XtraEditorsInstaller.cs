@@ -40,8 +40,8 @@ namespace DevExpress.XtraEditors.Installers {
 		/// </summary>
 		public bool IsInstalled {
 			get {
-				RegistryKey rDTE = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(DTEProgID);
-				return rDTE != null;
+				using(RegistryKey rDTE = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(DTEProgID))
+					return rDTE != null;
 			}
 		}
 		public string AddinsRegistryKey {
@@ -307,6 +307,7 @@ namespace DevExpress.XtraEditors.Installers {
 				RegistryKey keyProject = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(ProjectRegistryKey);
 				if(keyProject != null) {
 					object projTemplDir = keyProject.GetValue("ItemTemplatesDir");
+					keyProject.Close();
 					if(projTemplDir == null) return String.Empty;
 					return (string)projTemplDir + @"\";
 				} else
@@ -335,6 +336,7 @@ namespace DevExpress.XtraEditors.Installers {
 							throw new Exception("No Visual Studio " + currentCfg.VersionString + " installed");
 					}
 				}
+				keyProject.Close();
 				if(wizardsTemplatesDir == null || wizardsTemplatesDir == string.Empty)
 					return string.Empty;
 				wizardsTemplatesDir += '\\';
@@ -556,9 +558,10 @@ namespace DevExpress.XtraEditors.Installers {
 			SaveResourceAsFile(resTemplateFolder + defaultJsResourceName, wizardDir + @"Scripts\1033\default.js");
 		}
 		string GetHKLMDefaultKeyValue(string keyName) {
-			RegistryKey rkAssembly = Registry.LocalMachine.OpenSubKey(keyName);
-			if(rkAssembly == null) return null;
-			return rkAssembly.GetValue(string.Empty) as string;
+			using(RegistryKey rkAssembly = Registry.LocalMachine.OpenSubKey(keyName)) {
+				if(rkAssembly == null) return null;
+				return rkAssembly.GetValue(string.Empty) as string;
+			}
 		}
 		string GetPublicAssembliesFolder(VisualStudioConfiguration cfg) {
 			string assemblyFoldersKeyName = cfg.AssemblyFoldersVersionedRegistryKey + "\\PublicAssemblies";

@@ -56,8 +56,8 @@ namespace DevExpress.XtraPrinting.Preview
 					commandVisibility&= ~CommandVisibility.Toolbar;
 				}
 				bar.PrintingSystem.SetCommandVisibility(command, commandVisibility);
-				base.Visible = visible;
 			}
+			base.Visible = visible;
 		}
 		#region invisible on designer members
 		internal PrintPreviewBarButton(PrintingSystemCommand command) : base() {

@@ -130,6 +130,7 @@ namespace DevExpress.XtraReports.Design.Delphi
             object y = key.GetValue(regY);
             object w = key.GetValue(regW);
             object h = key.GetValue(regH);
+            key.Close();
             // Values are cast to int, which is how SaveState writes them; a missing pair keeps the
             // default bounds.
             if (x != null && y != null)

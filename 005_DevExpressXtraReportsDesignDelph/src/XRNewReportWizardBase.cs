@@ -25,6 +25,7 @@ namespace DevExpress.XtraReports.Design.Delphi
             {
                 dxPath = rkey.GetValue(String.Empty, String.Empty) as string;
                 dxPath = dxPath.Trim();
+                rkey.Close();
             }
         }
 
@@ -230,6 +231,7 @@ namespace DevExpress.XtraReports.Design.Delphi
             if (services == null) return;
             if (services.MainProjectGroup == null)
                 throw new Exception("Impossible to add an XtraReport unit to the empty project group.");
+            if (services.MainProjectGroup.ActiveProject == null) return;
             IOTADotNetProject project = services.MainProjectGroup.ActiveProject.GetService(typeof(IOTADotNetProject)) as IOTADotNetProject;
             if (project == null) return;
             AddReferences(project.References);

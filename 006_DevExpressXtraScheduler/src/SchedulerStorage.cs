@@ -482,9 +482,10 @@ namespace DevExpress.XtraScheduler {
 		#endregion
 		#region Helpers
 		internal void SuspendAppointmentEvents() {
-			// Each call discards whatever is queued, including a call made while events are
-			// already suspended.
-			ClearSuspendedAppointmentEventsList();
+			// Only the outermost call discards whatever is queued; a nested call keeps the events
+			// queued by the outer batch.
+			if (!IsAppointmentEventsSuspended)
+				ClearSuspendedAppointmentEventsList();
 			suspendAppointmentEventsCount++;
 		}
 		internal void ResumeAppointmentEvents() {
@@ -532,9 +533,11 @@ namespace DevExpress.XtraScheduler {
 		void UnsubscribeDataManagerEvents() {
 			if (appointments != null && appointments.DataManager != null && appointments.DataManager.MappingInfo != null) {
 				appointments.DataManager.MappingInfo.Changed -= new EventHandler(OnMappingChanged);
+				appointments.DataManager.CustomFieldMappings.CollectionChanged -= new EventHandler(OnMappingChanged);
 			}
 			if (resources != null && resources.DataManager != null && resources.DataManager.MappingInfo != null) {
 				resources.DataManager.MappingInfo.Changed -= new EventHandler(OnMappingChanged);
+				resources.DataManager.CustomFieldMappings.CollectionChanged -= new EventHandler(OnMappingChanged);
 			}
 		}
 		/// <summary>

@@ -162,6 +162,7 @@ namespace DevExpress.XtraScheduler.Outlook {
 			try {
 				ExportXtraAppointment(olApt, apt, false);
 			} catch {
+			} finally {
 				Marshal.ReleaseComObject(olApt);
 				olApt = null;
 			}
@@ -283,6 +284,7 @@ namespace DevExpress.XtraScheduler.Outlook {
 					RaiseOutlookAppointmentItemAdded(olApt, exception);
 				}
 			} catch {
+			} finally {
 				Marshal.ReleaseComObject(olApt);
 				olApt = null;
 			}

@@ -291,6 +291,8 @@ namespace XtraReportsDemos {
 			stringFormat.HotkeyPrefix = System.Drawing.Text.HotkeyPrefix.Show;
 			stringFormat.LineAlignment = StringAlignment.Center;
 			g.DrawString(mip.Text, e.Font, brush, r, stringFormat);
+			brush.Dispose();
+			stringFormat.Dispose();
 			// miDeveloperExpress gets strip image 0, miRate gets image 3, and every other
 			// owner-drawn item gets image 1.
 			int imgIndex = mip.Equals(miDeveloperExpress)?0:(mip.Equals(miRate)?3:1);

@@ -360,6 +360,7 @@ namespace DevExpress.XtraReports.Installers {
 				o = key.GetValue("sdkInstallRootv1.1");
 			if(o == null)
 				o = key.GetValue("sdkInstallRootv2.0");
+			key.Close();
 			if(o != null)
 				return o.ToString() + @"BIN\gacutil.exe";
 			return String.Empty;
@@ -411,8 +412,8 @@ namespace DevExpress.XtraReports.Installers {
 			LogEntry();
 			try
 			{
-				// Child installers run first; an exception at any step is only logged, so later
-				// steps are skipped but setup itself still succeeds.
+				// Child installers run first; an exception at any step is logged and thrown on,
+				// so later steps are skipped and the setup engine starts its rollback.
 				base.Install(stateSaver);
 				RegisterDelphiAddin();
 				GACDelphiRedistFiles();
@@ -420,6 +421,7 @@ namespace DevExpress.XtraReports.Installers {
 			catch(Exception e)
 			{
 				LogMessage(e.GetType().FullName + ": " + e.ToString());
+				throw;
 			}
 			LogExit();
 		}
