@@ -564,12 +564,10 @@ namespace DevExpress.XtraEditors.Installers {
 			}
 		}
 		string GetPublicAssembliesFolder(VisualStudioConfiguration cfg) {
-			string assemblyFoldersKeyName = cfg.AssemblyFoldersVersionedRegistryKey + "\\PublicAssemblies";
-			return GetHKLMDefaultKeyValue(assemblyFoldersKeyName);
+			return GetHKLMDefaultKeyValue(cfg.AssemblyFoldersVersionedRegistryKey + "\\PublicAssemblies");
 		}
 		string GetDXAsmFolder(VisualStudioConfiguration cfg) {
-			string assemblyFoldersKeyName = cfg.AssemblyFoldersRegistryKey;
-			return GetHKLMDefaultKeyValue(assemblyFoldersKeyName);
+			return GetHKLMDefaultKeyValue(cfg.AssemblyFoldersRegistryKey);
 		}
 		/// <summary>
 		/// Any failure here is logged and swallowed, so it never reaches InternalInstall's rethrow

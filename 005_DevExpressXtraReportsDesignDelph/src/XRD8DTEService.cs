@@ -58,8 +58,7 @@ namespace DevExpress.XtraReports.Design.Delphi
                 int idx = dir.LastIndexOf('\\');
                 if (idx < 0) return String.Empty;
 
-                dir = dir.Substring(0, idx);
-                return dir;
+                return dir.Substring(0, idx);
             }
         }
 

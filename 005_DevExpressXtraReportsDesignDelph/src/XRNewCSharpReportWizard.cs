@@ -43,8 +43,7 @@ namespace DevExpress.XtraReports.Design.Delphi
             if (project == null) return String.Empty;
             IOTAOptions opts = project.ProjectOptions;
             if (opts == null) return String.Empty;
-            string defaultNamespaceValue = opts.GetOptionValue("DefaultNamespace") as string;
-            return defaultNamespaceValue;
+            return opts.GetOptionValue("DefaultNamespace") as string;
         }
 
         /// <summary>

@@ -47,8 +47,7 @@ namespace DevExpress.XtraReports.Design.Delphi
             {
                 IOTAGalleryCategoryManager service = BorlandIDE.GetService(typeof(IOTAGalleryCategoryManager)) as IOTAGalleryCategoryManager;
                 if (service == null) return null;
-                IOTAGalleryCategory cat = service.FindCategory(GalleryCategoryName);
-                return cat;
+                return service.FindCategory(GalleryCategoryName);
             }
         }
 
@@ -258,8 +257,7 @@ namespace DevExpress.XtraReports.Design.Delphi
             byte[] buffer = new byte[strm.Length];
             strm.Read(buffer, 0, buffer.Length);
             strm.Close();
-            string template = new string(Encoding.ASCII.GetChars(buffer));
-            return template;
+            return new string(Encoding.ASCII.GetChars(buffer));
         }
 
     }

@@ -436,7 +436,7 @@ namespace DevExpress.XtraScheduler {
 		/// </summary>
 		public void BeginUpdate() {
 			if (!IsUpdateLocked)
-				dataSourceChangedRaised = false; ;
+				dataSourceChangedRaised = false;
 			updateCount++;
 			// Every update level also suspends appointment events. The two counts therefore move
 			// together as long as BeginUpdate and EndUpdate are paired.
@@ -657,7 +657,7 @@ namespace DevExpress.XtraScheduler {
 			Assembly thisAssembly = Assembly.GetExecutingAssembly();
 			string thisAssemblyFullName = thisAssembly.GetName().FullName;
 			string thisAssemblyName = thisAssembly.GetName().Name;
-			return string.Format(shortAssemblyName + thisAssemblyFullName.Substring(thisAssemblyName.Length));
+			return shortAssemblyName + thisAssemblyFullName.Substring(thisAssemblyName.Length);
 		}
 		public void ImportFromOutlook() {
 			DevExpress.XtraScheduler.Exchange.AppointmentImporter importer = CreateOutlookImporter();

@@ -364,8 +364,7 @@ namespace EditorsProperties {
         }
 
         void imllbEditors_SelectedIndexChanged(object sender, System.EventArgs e) {
-            int ind = this.imllbEditors.SelectedIndex;
-            ShowNavigator(ind);
+            ShowNavigator(this.imllbEditors.SelectedIndex);
         }
 
         void sbPrev_Click(object sender, System.EventArgs e) {

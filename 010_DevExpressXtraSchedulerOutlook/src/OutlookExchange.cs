@@ -28,9 +28,7 @@ namespace DevExpress.XtraScheduler.Outlook {
 		}
 		Microsoft.Office.Interop.Outlook._Application GetRunningOutlookApplication() {
 			try {
-				object obj = Marshal.GetActiveObject("Outlook.Application");
-				Microsoft.Office.Interop.Outlook._Application app = obj as Microsoft.Office.Interop.Outlook._Application;
-				return app;
+				return Marshal.GetActiveObject("Outlook.Application") as Microsoft.Office.Interop.Outlook._Application;
 			}
 			catch {
 				return null;
@@ -41,11 +39,11 @@ namespace DevExpress.XtraScheduler.Outlook {
 			Microsoft.Office.Interop.Outlook._Application apl = GetOutlookApplication();
 
 			try {
-				Microsoft.Office.Interop.Outlook.NameSpace ns = (Microsoft.Office.Interop.Outlook.NameSpace)apl.GetNamespace("MAPI");
+				Microsoft.Office.Interop.Outlook.NameSpace ns = apl.GetNamespace("MAPI");
 
 				Microsoft.Office.Interop.Outlook.MAPIFolder calendarFolder;
 				try {
-					calendarFolder = (Microsoft.Office.Interop.Outlook.MAPIFolder)((Microsoft.Office.Interop.Outlook.NameSpace)ns).GetDefaultFolder(Microsoft.Office.Interop.Outlook.OlDefaultFolders.olFolderCalendar);
+					calendarFolder = ns.GetDefaultFolder(Microsoft.Office.Interop.Outlook.OlDefaultFolders.olFolderCalendar);
 				}
 				finally {
 					Marshal.ReleaseComObject(ns);

@@ -260,10 +260,8 @@ namespace DevExpress.XtraScheduler.Outlook {
 		void ExportExceptions(Microsoft.Office.Interop.Outlook.RecurrencePattern olPattern, Appointment pattern) {
 			AppointmentBaseCollection exceptions = pattern.GetExceptions();
 			int count = exceptions.Count;
-			for (int i = 0; i < count; i++) {
-				Appointment exception = exceptions[i];
-				ExportException(olPattern, exception);
-			}
+			for (int i = 0; i < count; i++)
+				ExportException(olPattern, exceptions[i]);
 		}
 		void ExportException(Microsoft.Office.Interop.Outlook.RecurrencePattern olPattern, Appointment exception) {
 			Appointment pattern = exception.RecurrencePattern;

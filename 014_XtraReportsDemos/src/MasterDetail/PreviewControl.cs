@@ -46,8 +46,7 @@ namespace XtraReportsDemos.MasterDetail {
 		/// instance.
 		/// </summary>
 		protected override XtraReport CreateReport(){
-			Report rep=new Report();
-			return rep;
+			return new Report();
 		}
 
 		#region Component Designer generated code
