@@ -50,7 +50,7 @@ namespace DevExpress.XtraConverter {
 			this.button1.Size = new System.Drawing.Size(848, 23);
 			this.button1.TabIndex = 0;
 			this.button1.Text = "Open solution/project for convert";
-			this.button1.Click += new System.EventHandler(this.simpleButton1_Click);
+			this.button1.Click += new System.EventHandler(this.button1_Click);
 			// 
 			// textBox1
 			// 
@@ -125,7 +125,7 @@ namespace DevExpress.XtraConverter {
 			}
 		}
 
-		private void simpleButton1_Click(object sender, System.EventArgs e)
+		private void button1_Click(object sender, System.EventArgs e)
 		{
 			AskUserAndConvert();
 		}

@@ -1209,9 +1209,9 @@ namespace DevExpress.XtraEditors.Demos.EditorsMaskEdit {
 		}
 
 		private void maskEditBox_ValueChanged(object sender, System.EventArgs e) {
-			TextEdit small = sender as TextEdit;
-			if(small != null && small.EditValue != null)
-				editValueBox.Text = small.EditValue.ToString();
+			TextEdit editor = sender as TextEdit;
+			if(editor != null && editor.EditValue != null)
+				editValueBox.Text = editor.EditValue.ToString();
 			else 
 				editValueBox.Text = "";
 		}
@@ -1293,10 +1293,10 @@ namespace DevExpress.XtraEditors.Demos.EditorsMaskEdit {
 			// EditValue must hold a HorzAlignment for the cast to succeed.
 			foreach (System.Windows.Forms.Control ctrl in ((RadioGroup)sender).Parent.Controls) 
 			{
-				TextEdit small = ctrl as TextEdit;
-				if(small != null) 
+				TextEdit editor = ctrl as TextEdit;
+				if(editor != null) 
 				{
-					small.Properties.Appearance.TextOptions.HAlignment = (DevExpress.Utils.HorzAlignment)radioGroup1.EditValue;
+					editor.Properties.Appearance.TextOptions.HAlignment = (DevExpress.Utils.HorzAlignment)radioGroup1.EditValue;
 				}
 			}	
 		}
@@ -1306,10 +1306,10 @@ namespace DevExpress.XtraEditors.Demos.EditorsMaskEdit {
 			// itself.
 			foreach (System.Windows.Forms.Control ctrl in ((ImageComboBoxEdit)sender).Parent.Controls) 
 			{
-				TextEdit small = ctrl as TextEdit;
-				if(small != null) 
+				TextEdit editor = ctrl as TextEdit;
+				if(editor != null) 
 				{
-					small.Properties.EditValueChangedFiringMode = (EditValueChangedFiringMode)imageComboBoxEdit1.EditValue;
+					editor.Properties.EditValueChangedFiringMode = (EditValueChangedFiringMode)imageComboBoxEdit1.EditValue;
 				}
 			}	
 		}

@@ -259,9 +259,9 @@ namespace EditorsProperties {
         /// </summary>
         int CurrentEditorIndex {
             get {
-                DevExpress.XtraEditors.Controls.ImageListBoxItem ImageListBoxItem = this.imllbEditors.SelectedItem as DevExpress.XtraEditors.Controls.ImageListBoxItem;
-                if (ImageListBoxItem != null)
-                    return ImageListBoxItem.ImageIndex;
+                DevExpress.XtraEditors.Controls.ImageListBoxItem item = this.imllbEditors.SelectedItem as DevExpress.XtraEditors.Controls.ImageListBoxItem;
+                if (item != null)
+                    return item.ImageIndex;
                 return -1;
             }
         }
@@ -590,9 +590,9 @@ namespace EditorsProperties {
         }
 
         void colorEdit1_EditValueChanged(object sender, System.EventArgs e) {
-            DevExpress.XtraEditors.ColorEdit colorEdit1 = sender as DevExpress.XtraEditors.ColorEdit;
+            DevExpress.XtraEditors.ColorEdit edit = sender as DevExpress.XtraEditors.ColorEdit;
             // The panel background follows the chosen color so the selection is visible.
-            colorEdit1.Parent.BackColor = colorEdit1.Color;
+            edit.Parent.BackColor = edit.Color;
         }
 
         void timer1_Tick(object sender, System.EventArgs e) {

@@ -361,12 +361,12 @@ namespace DevExpress.XtraScheduler.Outlook {
 		}
 		void ImportException(Microsoft.Office.Interop.Outlook.AppointmentItem olAptPattern, Microsoft.Office.Interop.Outlook.Exception olException, Appointment pattern) {
 			DevExpress.XtraScheduler.Native.OccurrenceCalculator calculator = DevExpress.XtraScheduler.Native.OccurrenceCalculator.CreateInstance(pattern.RecurrenceInfo);
-			int occurenceIndex = calculator.FindOccurrenceIndex(olException.OriginalDate, pattern);
+			int occurrenceIndex = calculator.FindOccurrenceIndex(olException.OriginalDate, pattern);
 			bool deleted = olException.Deleted;
 			// The key for an occurrence is the series entry ID with the occurrence index appended;
 			// OnImportAppointment builds the same key from RecurrenceIndex, so the two formats
 			// must stay identical or synchronization stops matching exceptions.
-			string foreignKey = olAptPattern.EntryID + occurenceIndex.ToString().Trim();
+			string foreignKey = olAptPattern.EntryID + occurrenceIndex.ToString().Trim();
 			Appointment exception = (Appointment)correspondenceHelper.OutlookEntryIdTable[foreignKey];
 			bool isAppointmentFound = (exception != null);
 			if (isAppointmentFound) {
@@ -379,13 +379,13 @@ namespace DevExpress.XtraScheduler.Outlook {
 				}
 				else if (exception.Type == AppointmentType.DeletedOccurrence) {
 					exception.Delete();
-					exception = Storage.Appointments.GetOccurrence(pattern, occurenceIndex);
+					exception = Storage.Appointments.GetOccurrence(pattern, occurrenceIndex);
 				}
 				else if (exception.IsBase)
-					exception = Storage.Appointments.CreateException(pattern, AppointmentType.ChangedOccurrence, occurenceIndex);
+					exception = Storage.Appointments.CreateException(pattern, AppointmentType.ChangedOccurrence, occurrenceIndex);
 			}
 			else {
-				exception = Storage.Appointments.CreateException(pattern, deleted ? AppointmentType.DeletedOccurrence : AppointmentType.ChangedOccurrence, occurenceIndex);
+				exception = Storage.Appointments.CreateException(pattern, deleted ? AppointmentType.DeletedOccurrence : AppointmentType.ChangedOccurrence, occurrenceIndex);
 			}
 			if (!deleted) {
 				Microsoft.Office.Interop.Outlook.AppointmentItem appointmentItem = olException.AppointmentItem;

@@ -25,7 +25,7 @@ namespace DevExpress.XtraPrinting.Demos.FootersDemo {
 
 		PrintingSystem ps = new PrintingSystem();
 		string[] Operation = {"Count", "Sum", "Min", "Max", "Avg"};
-		Brick[] sbriks = new Brick[5];
+		Brick[] summaryBricks = new Brick[5];
 		int closeCount = 0;
 		public frmMain() {
 			//
@@ -245,8 +245,8 @@ namespace DevExpress.XtraPrinting.Demos.FootersDemo {
 			// The same five brick instances are rewritten before every page, so each page shows
 			// its own figures.
 			for(int i = 0; i < 4; i++)
-				((TextBrick)sbriks[i]).Text = OperationValue(i, count, sum, min, max);
-			((TextBrick)sbriks[ 4 ]).Text = string.Format( "{0:0.##}", sum2 / count2 );
+				((TextBrick)summaryBricks[i]).Text = OperationValue(i, count, sum, min, max);
+			((TextBrick)summaryBricks[ 4 ]).Text = string.Format( "{0:0.##}", sum2 / count2 );
 		}
 		void CreateDocument(ListBox lb, ProgressBar pb) {
 			Cursor cur = Cursor.Current;
@@ -304,7 +304,7 @@ namespace DevExpress.XtraPrinting.Demos.FootersDemo {
 			graph.Font = new Font("Arial", 8, FontStyle.Bold);
 			graph.StringFormat = graph.StringFormat.ChangeAlignment(StringAlignment.Far);
 			for(int i = 0; i < 5; i++)
-				sbriks[i] =
+				summaryBricks[i] =
 					graph.DrawString("", Color.Black, new RectangleF(i * w, 0, w, height), BorderSide.All);
 
 			graph.Modifier = BrickModifier.Footer;

@@ -260,8 +260,8 @@ namespace XtraReportsDemos {
 		private void helpItem_MeasureItem(object sender, System.Windows.Forms.MeasureItemEventArgs e) {
 			if(sender == null)
 				return;
-			MenuItem mip = sender as MenuItem;
-			Size size = e.Graphics.MeasureString(mip.Text, SystemInformation.MenuFont).ToSize();
+			MenuItem item = sender as MenuItem;
+			Size size = e.Graphics.MeasureString(item.Text, SystemInformation.MenuFont).ToSize();
 			// The 6-pixel gap here must match the offset in helpItem_DrawItem, or the text will
 			// overlap the image or get clipped. With the default 16x16 image size and 100x13 text,
 			// this gives a 122x19 item.
@@ -272,7 +272,7 @@ namespace XtraReportsDemos {
 		private void helpItem_DrawItem(object sender, System.Windows.Forms.DrawItemEventArgs e) {
 			if(sender == null)
 				return;
-			MenuItem mip = sender as MenuItem;
+			MenuItem item = sender as MenuItem;
 			SolidBrush brush = new SolidBrush(e.ForeColor);
 			Rectangle r = e.Bounds;
 			// Text starts right of the image column, which is the image width plus 6 pixels,
@@ -290,12 +290,12 @@ namespace XtraReportsDemos {
 			// Show underlines the character after '&' instead of printing the ampersand.
 			stringFormat.HotkeyPrefix = System.Drawing.Text.HotkeyPrefix.Show;
 			stringFormat.LineAlignment = StringAlignment.Center;
-			g.DrawString(mip.Text, e.Font, brush, r, stringFormat);
+			g.DrawString(item.Text, e.Font, brush, r, stringFormat);
 			brush.Dispose();
 			stringFormat.Dispose();
 			// miDeveloperExpress gets strip image 0, miRate gets image 3, and every other
 			// owner-drawn item gets image 1.
-			int imgIndex = mip.Equals(miDeveloperExpress)?0:(mip.Equals(miRate)?3:1);
+			int imgIndex = item.Equals(miDeveloperExpress)?0:(item.Equals(miRate)?3:1);
 			imMain.Draw(g, e.Bounds.Left, e.Bounds.Top + (e.Bounds.Height - imMain.ImageSize.Height) / 2, imgIndex);
 			e.DrawFocusRectangle();
 		}
